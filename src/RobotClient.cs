@@ -1,0 +1,68 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Net;
+
+namespace RpaRobotSimulator
+{
+    public static class RobotClient
+    {
+        /// <summary>
+        /// Unlike QueueManager, this takes the proxy from Settings; Port must parse as an integer
+        /// when UseProxy is set, or it throws.
+        /// </summary>
+        private static HttpClient GetClient(string username, string password)
+        {
+            HttpClientHandler clientHandler = new HttpClientHandler();
+            clientHandler.UseProxy = Settings.Proxy.UseProxy;
+            if (clientHandler.UseProxy)
+                clientHandler.Proxy = new WebProxy(Settings.Proxy.ProxyServer, Convert.ToInt32(Settings.Proxy.Port));
+
+            HttpClient client;
+
+            if (Settings.AuthenticationMode == ServerAuthMode.Kerberos) 
+            {
+                clientHandler.UseDefaultCredentials = true;
+                client = new HttpClient(clientHandler);
+                if (!String.IsNullOrWhiteSpace(username))
+                {
+                    string companyNameBase64 = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(username));
+                    client.DefaultRequestHeaders.Add("OperatorID", companyNameBase64);
+                }
+            }
+            else // Basic
+            {
+                client = new HttpClient(clientHandler);
+                // The Basic credential is "username:password" in ASCII, Base64-encoded.
+                String credential = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(String.Format("{0}:{1}", username, password)));
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", credential);
+            }
+
+
+            return client;
+        }
+
+        /// <summary>
+        /// Blocks on .Result and leaves the response status to the caller; errors propagate as
+        /// AggregateException.
+        /// </summary>
+        public static HttpResponseMessage HttpPost(string url, string content, string username, string password)
+        {
+            HttpClient client = GetClient(username, password);
+            StringContent stringContent = new StringContent(content, Encoding.UTF8);
+            HttpResponseMessage response = client.PostAsync(url, stringContent).Result;
+            return response;
+        }
+
+        public static HttpResponseMessage HttpGet(string url, string username, string password)
+        {
+            HttpClient client = GetClient(username, password);
+            // Only GET requests ask explicitly for a JSON response.
+            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            HttpResponseMessage response = client.GetAsync(url).Result;
+            return response;
+        }
+    }
+}
