@@ -69,23 +69,18 @@ namespace RpaRobotSimulator
             // templates don't repeat a seed.
             this.mRand = new Random();
 
-            // Bind data grid of Robot to robotSimInfoList.
-            this.dataGridViewSimulationDetail.DataSource = mRobotSimList;
-            this.dataGridViewQueueManagement.DataSource = mQueueManagementList;
-            this.dataGridViewRPA.DataSource = mRpaServiceSimList;
-
             // Each simulator gets a handler so its log lines reach the Activity Log. The handlers
             // are removed again in FormClosing.
             this.mRobotSimulator = new RobotSimulator(this);
-            this.mRobotSimulator.MessageGenerated += new RobotSimulator.SendMessageHandler(this.ProcessRobotMessage);
+            this.mRobotSimulator.MessageGenerated += new SendMessageHandler(this.ProcessRobotMessage);
 
             this.mQueueManager = new QueueManager();
-            this.mQueueManager.MessageGenerated += new QueueManager.SendMessageHandler(this.ProcessRobotMessage);
-            this.mQueueManager.QueueCaseCountReported += new QueueManager.UpdateCaseCountHandler(UpdateQueueCaseCount);
-            this.mQueueManager.AddCaseFinished += new QueueManager.ReportAddCaseResultHandler(this.ReportAddCaseResult);
+            this.mQueueManager.MessageGenerated += new SendMessageHandler(this.ProcessRobotMessage);
+            this.mQueueManager.QueueCaseCountReported += new UpdateCaseCountHandler(UpdateQueueCaseCount);
+            this.mQueueManager.AddCaseFinished += new ReportAddCaseResultHandler(this.ReportAddCaseResult);
 
             this.mRpaServiceSimulator = new RPAServiceSimulator(this);
-            this.mRpaServiceSimulator.MessageGenerated += new RPAServiceSimulator.SendMessageHandler(this.ProcessRobotMessage);
+            this.mRpaServiceSimulator.MessageGenerated += new SendMessageHandler(this.ProcessRobotMessage);
 
             // Load default Sim File.
             this.LoadJsonFile(this.mDefaultSimFile);
@@ -96,6 +91,9 @@ namespace RpaRobotSimulator
             {
                 this.OpenNewQueueManagementTemplate();
             }
+            // Bound once the lists are filled: Mono's grid fails when a row is added to an empty
+            // bound list, but not while it binds a filled one.
+            this.RebindGrids(null);
             // Update robot amount label of configuration tab.
             this.UpdateAllRobotsCount();
             // Update robot amount for RPA Service Simulation
@@ -201,19 +199,19 @@ namespace RpaRobotSimulator
                 {
                     // The log handler is detached before shutdown, so messages raised while the
                     // simulators stop no longer reach a closing form.
-                    this.mRobotSimulator.MessageGenerated -= new RobotSimulator.SendMessageHandler(this.ProcessRobotMessage);
+                    this.mRobotSimulator.MessageGenerated -= new SendMessageHandler(this.ProcessRobotMessage);
                     this.mRobotSimulator.Shutdown();
                 }
                 if (mQueueManager != null)
                 {
-                    this.mQueueManager.MessageGenerated -= new QueueManager.SendMessageHandler(this.ProcessRobotMessage);
-                    this.mQueueManager.AddCaseFinished -= new QueueManager.ReportAddCaseResultHandler(this.ReportAddCaseResult);
-                    this.mQueueManager.QueueCaseCountReported -= new QueueManager.UpdateCaseCountHandler(UpdateQueueCaseCount);
+                    this.mQueueManager.MessageGenerated -= new SendMessageHandler(this.ProcessRobotMessage);
+                    this.mQueueManager.AddCaseFinished -= new ReportAddCaseResultHandler(this.ReportAddCaseResult);
+                    this.mQueueManager.QueueCaseCountReported -= new UpdateCaseCountHandler(UpdateQueueCaseCount);
                     this.mQueueManager.Stop();
                 }
                 if (mRpaServiceSimulator != null)
                 {
-                    this.mRpaServiceSimulator.MessageGenerated -= new RPAServiceSimulator.SendMessageHandler(this.ProcessRobotMessage);
+                    this.mRpaServiceSimulator.MessageGenerated -= new SendMessageHandler(this.ProcessRobotMessage);
                     // Stops every RPA service row, running or not.
                     this.mRpaServiceSimulator.StopSimulations(this.mRpaServiceSimList.ToArray());
                 }
@@ -261,22 +259,22 @@ namespace RpaRobotSimulator
         /// <summary>
         /// Process robot message send from robot simulator.
         /// </summary>
-        private void ProcessRobotMessage(string message, RobotSimulator.RobotMessageType type)
+        private void ProcessRobotMessage(string message, RobotMessageType type)
         {
             // Each message type can be muted by its checkbox. Types not listed here are always
             // logged.
             switch (type)
             {
-                case RobotSimulator.RobotMessageType.Heartbeat:
+                case RobotMessageType.Heartbeat:
                     if (!this.cbLogHeartbeat.Checked) return;
                     break;
-                case RobotSimulator.RobotMessageType.Polling:
+                case RobotMessageType.Polling:
                     if (!this.cbLogPolling.Checked) return;
                     break;
-                case RobotSimulator.RobotMessageType.Work:
+                case RobotMessageType.Work:
                     if (!this.cbLogWork.Checked) return;
                     break;
-                case RobotSimulator.RobotMessageType.QueueManagement:
+                case RobotMessageType.QueueManagement:
                     if (!this.cbLogQueueManagement.Checked) return;
                     break;
             }
@@ -371,6 +369,21 @@ namespace RpaRobotSimulator
             }
         }
 
+        /// <summary>
+        /// Unbinds the grids while the lists are refilled, then binds them again.
+        /// </summary>
+        private void RebindGrids(Action refill)
+        {
+            this.dataGridViewSimulationDetail.DataSource = null;
+            this.dataGridViewQueueManagement.DataSource = null;
+            this.dataGridViewRPA.DataSource = null;
+            refill?.Invoke();
+            // Bind data grid of Robot to robotSimInfoList.
+            this.dataGridViewSimulationDetail.DataSource = mRobotSimList;
+            this.dataGridViewQueueManagement.DataSource = mQueueManagementList;
+            this.dataGridViewRPA.DataSource = mRpaServiceSimList;
+        }
+
         #region tsBtnFile Event
 
         /// <summary>
@@ -378,7 +391,7 @@ namespace RpaRobotSimulator
         /// </summary>
         private void tsmiOpenTemplate_Click(object sender, EventArgs e)
         {
-            this.OpenNewTemplate();
+            this.RebindGrids(this.OpenNewTemplate);
         }
 
         /// <summary>
@@ -393,7 +406,7 @@ namespace RpaRobotSimulator
 
             if (fileDlg.ShowDialog() == DialogResult.OK)
             {
-                this.LoadJsonFile(fileDlg.FileName);
+                this.RebindGrids(() => this.LoadJsonFile(fileDlg.FileName));
             }
         }
 
@@ -1991,7 +2004,6 @@ namespace RpaRobotSimulator
             this.cbUseProxy.Size = new System.Drawing.Size(18, 17);
             this.cbUseProxy.TabIndex = 26;
             this.cbUseProxy.UseVisualStyleBackColor = true;
-            this.cbUseProxy.Visible = false;
             this.cbUseProxy.CheckedChanged += new System.EventHandler(this.cbUseProxy_CheckedChanged);
             // 
             // btnProxy
@@ -2004,7 +2016,6 @@ namespace RpaRobotSimulator
             this.btnProxy.TabIndex = 25;
             this.btnProxy.Text = "Use Proxy...";
             this.btnProxy.UseVisualStyleBackColor = true;
-            this.btnProxy.Visible = false;
             this.btnProxy.Click += new System.EventHandler(this.btnProxy_Click);
             // 
             // grpAuthMode
