@@ -41,8 +41,9 @@ namespace RpaRobotSimulator
             mIsRunning = true;
         }
 
-        public RobotSession(RobotSimulationInfo info, int seedOffset)
+        public RobotSession(BaseForm mainForm, RobotSimulationInfo info, int seedOffset)
         {
+            mParent = mainForm;
             mInfo = info;
             // seedOffset sets sessions created at the same tick apart; without it they would share
             // a seed and produce identical random sequences.
@@ -57,6 +58,9 @@ namespace RpaRobotSimulator
                 Robot robot = new Robot(nextName);
                 robot.PackageId = mInfo.StartupPackage;
                 robot.ConfigId = mInfo.StartupConfig;
+                robot.ProcessMinTime = mInfo.ProcTimeMin;
+                robot.ProcessMaxTime = mInfo.ProcTimeMax;
+                robot.FailurePercent = mInfo.FailurePercentage;
                 mRobotList.Add(robot);
             }
         }

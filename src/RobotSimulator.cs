@@ -17,8 +17,11 @@ namespace RpaRobotSimulator
 
         private Thread mRPARobotWorker = null;
 
+        private BaseForm mParent;
+
         public RobotSimulator(BaseForm main)
         {
+            mParent = main;
             mRobotSimQueueList = new Dictionary<string, RobotSession>();
             mRand = new Random();
             mRPARuntimeSession = new RobotSession(main);
@@ -33,7 +36,7 @@ namespace RpaRobotSimulator
             if (!string.IsNullOrEmpty(info.SimulationHanldeId))
                 return;   // Something wrong when calling this function.
 
-            RobotSession robotSession = new RobotSession(info, seedOffset);
+            RobotSession robotSession = new RobotSession(mParent, info, seedOffset);
             robotSession.MessageGenerated += SendMessage;
             // The handle is the work basket plus a random five-digit number; two simulations on
             // the same basket can draw the same number, and Dictionary.Add then throws.

@@ -462,8 +462,8 @@ namespace RpaRobotSimulator
         }
 
         /// <summary>
-        /// A stop command passes the same RemoveRobot invoker yet calls it with neither flag, so it
-        /// is only logged as processed; kill calls it with true.
+        /// Start and stop call the invoker with false, so a stopped robot reports its work and
+        /// signs off; kill calls it with true and drops the robot at once.
         /// </summary>
         private void ProcessCommand(string command, RPAServiceInfo mRPAInfo, AssociatedRobotResponse robot, Action<Robot, bool> commandInvoker)
         {
@@ -478,7 +478,7 @@ namespace RpaRobotSimulator
 
                 if (command == "kill")
                     commandInvoker(bt, true);
-                else if (command == "start")
+                else if (command == "start" || command == "stop")
                     commandInvoker(bt, false);
 
                 messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- Robot {robot.RobotId}: [{robot.Command}] command processed");
