@@ -61,6 +61,7 @@ namespace RpaRobotSimulator
                 robot.ProcessMinTime = mInfo.ProcTimeMin;
                 robot.ProcessMaxTime = mInfo.ProcTimeMax;
                 robot.FailurePercent = mInfo.FailurePercentage;
+                robot.ApplicationStatus = true;
                 mRobotList.Add(robot);
             }
         }

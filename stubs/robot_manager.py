@@ -19,7 +19,7 @@ FAILED_QUEUE = "Failed Robotic Assignments"
 lock = threading.Lock()
 ids = itertools.count(1)
 users = dict(DATA["operators"])  # name -> password, robots and service operators added as they register
-robots = {}     # name -> {"queue", "service", "signed_on"}
+robots = {}     # name -> {"queue"}
 services = {}   # name -> [robot names]
 cases = {}      # case id -> {"type", "queue", "status", "robot", "result"}
 orders = {}     # robot name -> [order]
@@ -120,7 +120,7 @@ class Handler(BaseHTTPRequestHandler):
 
     def register(self, name, password, queue):
         users[name] = password
-        robots[name] = {"queue": queue, "service": None, "signed_on": True}
+        robots[name] = {"queue": queue}
         return self.reply(200, {"operator_id": name})
 
     def create_case(self, case_type):
@@ -132,8 +132,8 @@ class Handler(BaseHTTPRequestHandler):
 
     def next_assignment(self, who):
         robot = robots.get(who)
-        if robot is None or not robot["signed_on"]:
-            return self.reply(401, {"error": who + " is not a signed-on robot"})
+        if robot is None:
+            return self.reply(401, {"error": who + " is not a robot"})
         for case_id, case in cases.items():  # oldest first
             if case["queue"] == robot["queue"] and case["status"] == "New":
                 case["status"], case["robot"] = "Assigned", who
@@ -151,8 +151,6 @@ class Handler(BaseHTTPRequestHandler):
         return self.reply(200, {"caseID": assignment_id[2:], "result": result})
 
     def signoff(self, who):
-        if who in robots:
-            robots[who]["signed_on"] = False
         for case in cases.values():  # work still held goes back to the queue
             if case["robot"] == who and case["status"] == "Assigned":
                 case["status"], case["robot"] = "New", None
