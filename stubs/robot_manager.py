@@ -157,12 +157,19 @@ class Handler(BaseHTTPRequestHandler):
         return self.reply(200, {"signed_off": who})
 
     def robot_heartbeat(self, who):
-        reply = {}
+        """Delivers package switches, and a stop to a robot that no service runs; a service's
+        robots get their commands in the service's heartbeat."""
+        reply, kept = {}, []
+        served = any(who in robots_of for robots_of in services.values())
         for order in orders.pop(who, []):
-            if order.get("command") == "stop":
-                reply["command"] = "stop"
-            elif "package_id" in order:
+            if "package_id" in order:
                 reply["package_id"], reply["config_id"] = order["package_id"], order.get("config_id")
+            elif order.get("command") == "stop" and not served:
+                reply["command"] = "stop"
+            else:
+                kept.append(order)
+        if kept:
+            orders[who] = kept
         return self.reply(200, reply)
 
     def service_heartbeat(self, who, body):

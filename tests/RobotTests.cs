@@ -101,6 +101,8 @@ namespace RpaRobotSimulator.Tests
                 mLog.WaitFor(prefix + "01 Heartbeat: 03s Poll: 05s -- Registration Succeeded");
                 mServer.Order("{\"robot\": \"" + prefix + "00\", \"command\": \"stop\"}");
                 mServer.Order("{\"robot\": \"" + prefix + "01\", \"command\": \"kill\"}");
+                mLog.WaitFor("Robot " + prefix + "00: [stop] command processed");
+                mLog.WaitFor("Robot " + prefix + "01: [kill] command processed");
                 mLog.WaitFor(prefix + "00 -- Robot is terminated");
                 mLog.WaitFor(prefix + "01 -- Robot is terminated");
                 Assert.Equal(1, mLog.Count(prefix + "00 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded"));
