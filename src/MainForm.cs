@@ -1,6 +1,7 @@
 namespace RpaRobotSimulator
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
     using System.Data;
     using System.Drawing;
@@ -20,6 +21,11 @@ namespace RpaRobotSimulator
     public class MainForm : BaseForm
     {
         private Random mRand;
+
+        /// <summary>
+        /// The item added under Mono for the new row of a grid, until that row is edited.
+        /// </summary>
+        private object mAddedItem;
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
 
@@ -94,6 +100,21 @@ namespace RpaRobotSimulator
             // Bound once the lists are filled: Mono's grid fails when a row is added to an empty
             // bound list, but not while it binds a filled one.
             this.RebindGrids(null);
+            // Mono's grid ends the process when a row typed into its new row is committed, so
+            // under Mono the item is added to the list as soon as the new row is entered.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (DataGridView grid in new DataGridView[] { this.dataGridViewSimulationDetail, this.dataGridViewQueueManagement, this.dataGridViewRPA })
+                {
+                    grid.CellEnter += new DataGridViewCellEventHandler(this.dataGridView_CellEnter);
+                    grid.CellValueChanged += (sender, e) =>
+                    {
+                        if (e.RowIndex == ((IList)grid.DataSource).IndexOf(this.mAddedItem))
+                            this.mAddedItem = null;
+                    };
+                    grid.RowLeave += new DataGridViewCellEventHandler(this.dataGridView_RowLeave);
+                }
+            }
             // Update robot amount label of configuration tab.
             this.UpdateAllRobotsCount();
             // Update robot amount for RPA Service Simulation
@@ -352,21 +373,54 @@ namespace RpaRobotSimulator
         /// <param name="columnNumberToEnableEidting">Columns that still need edit.</param>
         private void UpdateRowEditabilityRobotConfig(DataGridView control, bool enabled, int rowIndex, params int[] columnNumberToEnableEidting)
         {
-            if (enabled)
+            // A locked row is read-only except for the listed columns, so a running row can still
+            // be switched off. The cells are locked one by one: under Mono a read-only row keeps
+            // all its cells read-only.
+            foreach (DataGridViewCell cell in control.Rows[rowIndex].Cells)
             {
-                control.Rows[rowIndex].ReadOnly = false;
+                if (!cell.OwningColumn.ReadOnly)
+                    cell.ReadOnly = !enabled && !columnNumberToEnableEidting.Contains(cell.ColumnIndex);
             }
-            else
-            {
-                // A locked row is read-only except for the listed columns, so a running row can
-                // still be switched off.
-                control.Rows[rowIndex].ReadOnly = true;
+        }
 
-                for (int i = 0; i < columnNumberToEnableEidting.Length; ++i)
+        /// <summary>
+        /// Under Mono, adds an item to the bound list when the current cell enters the new row,
+        /// with the grid's own new row switched off meanwhile, and makes the added row's cell
+        /// current.
+        /// </summary>
+        private void dataGridView_CellEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
+            if (e.RowIndex != grid.NewRowIndex)
+                return;
+            IList list = (IList)grid.DataSource;
+            grid.AllowUserToAddRows = false;
+            this.mAddedItem = Activator.CreateInstance(ListBindingHelper.GetListItemType(list));
+            int rowIndex = list.Add(this.mAddedItem);
+            grid.AllowUserToAddRows = true;
+            grid.CurrentCell = grid.Rows[rowIndex].Cells[e.ColumnIndex];
+        }
+
+        /// <summary>
+        /// Under Mono, removes the added item again when its row is left without an edit, as the
+        /// grid does on Windows.
+        /// </summary>
+        private void dataGridView_RowLeave(object sender, DataGridViewCellEventArgs e)
+        {
+            if (this.mAddedItem == null)
+                return;
+            DataGridView grid = (DataGridView)sender;
+            // Deferred, as Mono raises RowLeave between the cells of one row too.
+            this.BeginInvoke((MethodInvoker)(() =>
+            {
+                IList list = (IList)grid.DataSource;
+                int rowIndex = list.IndexOf(this.mAddedItem);
+                if (rowIndex != -1 && rowIndex != grid.CurrentCellAddress.Y)
                 {
-                    control.Rows[rowIndex].Cells[columnNumberToEnableEidting[i]].ReadOnly = false;
+                    list.RemoveAt(rowIndex);
+                    this.mAddedItem = null;
                 }
-            }
+            }));
         }
 
         /// <summary>
@@ -863,9 +917,9 @@ namespace RpaRobotSimulator
         /// </summary>
         private void dataGridViewRPA_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Commits a checkbox click right away, so CellValueChanged fires without waiting for
-            // the cell to lose focus.
-            this.dataGridViewRPA.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            // Ends the edit of a checkbox click right away, so CellValueChanged fires once without
+            // waiting for the cell to lose focus.
+            this.dataGridViewRPA.EndEdit();
         }
 
         /// <summary>

@@ -1,5 +1,7 @@
+using System.Collections;
 using System.ComponentModel;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -62,6 +64,73 @@ namespace RpaRobotSimulator.Tests
                 Assert.Contains("work-message", text);
                 Ui.Click(form, "btnClearAllMsg_Click");
                 Assert.Equal("", Ui.Get<RichTextBox>(form, "rtbRobotMessages").Text);
+            }
+        }
+
+        /// <summary>
+        /// A user's click on a checkbox cell: the cell becomes current, then the grid raises the
+        /// content click and the mouse-up.
+        /// </summary>
+        private static void ClickCheckBox(DataGridView grid, int row, string column)
+        {
+            int columnIndex = grid.Columns[column].Index;
+            grid.CurrentCell = grid.Rows[row].Cells[columnIndex];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(columnIndex, row) });
+            typeof(DataGridView).GetMethod("OnCellMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(columnIndex, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+        }
+
+        [Fact]
+        public void TypingIntoTheNewRowOfEachGridAddsOneItemAndANewRowLeftUneditedAddsNone()
+        {
+            using (MainForm form = Ui.Created(new MainForm()))
+            {
+                foreach (string name in new[] { "dataGridViewSimulationDetail", "dataGridViewQueueManagement", "dataGridViewRPA" })
+                {
+                    DataGridView grid = Ui.Get<DataGridView>(form, name);
+                    IList list = (IList)grid.DataSource;
+                    int count = list.Count;
+
+                    grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    Assert.True(Ui.WaitUntil(() => list.Count == count, 2), name);
+
+                    grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+                    Assert.True(grid.BeginEdit(true), name);
+                    grid.EditingControl.Text = "7";
+                    Assert.True(grid.EndEdit(), name);
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+
+                    Assert.True(Ui.WaitUntil(() => list.Count == count + 1 && grid.Rows[count].Cells[0].Value.ToString() == "7", 2), name);
+                    Assert.Equal(count + 2, grid.Rows.Count);
+                }
+            }
+        }
+
+        [Fact]
+        public void RunningRowsAreLockedButSwitchedOffByTheirCheckbox()
+        {
+            using (MainForm form = Ui.Created(new MainForm()))
+            {
+                RichTextBox log = Ui.Get<RichTextBox>(form, "rtbRobotMessages");
+                DataGridView robots = Ui.Get<DataGridView>(form, "dataGridViewSimulationDetail");
+                Ui.Get<BindingList<RobotSimulationInfo>>(form, "mRobotSimList")[0].RobotNamePrefix = "LOCKED";
+                ClickCheckBox(robots, 0, "isRunningDataGridViewCheckBoxColumn");
+                Assert.True(Ui.WaitUntil(() => log.Text.Contains("LOCKED00 Heartbeat: 03s Poll: 05s -- Registration Succeeded")), log.Text);
+                Assert.True(robots.Rows[0].Cells[0].ReadOnly);
+                ClickCheckBox(robots, 0, "isRunningDataGridViewCheckBoxColumn");
+                Assert.True(Ui.WaitUntil(() => log.Text.Contains("LOCKED00 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded")), log.Text);
+                Assert.False(robots.Rows[0].Cells[0].ReadOnly);
+
+                DataGridView services = Ui.Get<DataGridView>(form, "dataGridViewRPA");
+                Ui.Get<BindingList<RPAServiceInfo>>(form, "mRpaServiceSimList")[0].RobotNamePrefix = "LOCKSVC";
+                Assert.Empty(Ui.AnswerMessageBoxes(() =>
+                {
+                    ClickCheckBox(services, 0, "colOnOff");
+                    services.CurrentCell = services.Rows[1].Cells[0];
+                    Assert.True(Ui.WaitUntil(() => log.Text.Contains("LOCKSVC00 Heartbeat: 03s Poll: 05s -- Registration Succeeded")), log.Text);
+                    ClickCheckBox(services, 0, "colOnOff");
+                    Assert.True(Ui.WaitUntil(() => log.Text.Contains("LOCKSVC00 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded")), log.Text);
+                }));
             }
         }
     }
