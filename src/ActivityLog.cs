@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace RpaRobotSimulator
@@ -11,6 +12,11 @@ namespace RpaRobotSimulator
         private const int LOG_THRESHOLD = 200;
         private List<String> mLogCache = new List<String>();
         private string mLog;
+        /// <summary>
+        /// Set while a rebuild of the box waits on the UI thread; it shows every message cached
+        /// before it runs, so no second one is posted meanwhile.
+        /// </summary>
+        private volatile bool mRebuildPending;
         private RobotSimulationBasicForm mParentForm;
 
         /// <summary>
@@ -127,17 +133,30 @@ namespace RpaRobotSimulator
             
             mLogCache.Insert(0, mess);
 
-            // The log is kept as one string and the whole RTF body is rebuilt on each message;
-            // message text goes in raw, so RTF control characters in it are interpreted.
+            // The log is kept as one string and the whole RTF body is rebuilt from it; message
+            // text goes in raw, so RTF control characters in it are interpreted.
             mLog = string.IsNullOrEmpty(mLog) ? mess : mess + mLog;
             // Messages can arrive from simulator threads, so control updates are marshalled to the
             // UI thread; this needs the window handle to exist.
-            this.BeginInvoke((Action)(() =>
+            if (mRebuildPending)
+                return;
+            mRebuildPending = true;
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            Action rebuild = () =>
             {
-                rtfActivityLog.Font = new Font("Arial", 8, FontStyle.Regular);
+                mRebuildPending = false;
+                // Under Mono setting the font lays the whole text out again and blanks the box.
+                if (!mono || rtfActivityLog.TextLength == 0)
+                    rtfActivityLog.Font = new Font("Arial", 8, FontStyle.Regular);
                 rtfActivityLog.SelectionColor = Color.Black;
                 rtfActivityLog.Rtf = "{\\rtf1\\ansi " + mLog + " }";
-            }));
+            };
+            // Under Mono the box stays blank while it is rebuilt, so there the rebuilds are
+            // spaced a second apart to let it be seen in between.
+            if (mono)
+                Task.Delay(1000).ContinueWith(task => this.BeginInvoke(rebuild));
+            else
+                this.BeginInvoke(rebuild);
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -300,9 +300,9 @@ namespace RpaRobotSimulator
                     break;
             }
             // Simulator events arrive on worker threads, so the RichTextBox is updated through
-            // Invoke.
-            if (this.rtbRobotMessages.InvokeRequired)
-                this.rtbRobotMessages.Invoke(new Action(() => UpdateActivityRichTextBoxLog(message)));
+            // the form's Invoke: under Mono a box whose tab was never shown answers false itself.
+            if (this.InvokeRequired)
+                this.Invoke(new Action(() => UpdateActivityRichTextBoxLog(message)));
             else
                 UpdateActivityRichTextBoxLog(message);
         }
@@ -330,12 +330,32 @@ namespace RpaRobotSimulator
                 this.rtbRobotMessages.SelectionStart = this.rtbRobotMessages.TextLength;
             }
 
-            // Set color and font style.
-            this.rtbRobotMessages.Font = new Font("Arial", 8, FontStyle.Regular);
+            // Set color and font style. Under Mono setting the font lays the whole text out again,
+            // so there it is set only while the box is empty.
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            if (!mono || this.rtbRobotMessages.TextLength == 0)
+                this.rtbRobotMessages.Font = new Font("Arial", 8, FontStyle.Regular);
             this.rtbRobotMessages.SelectionColor = Color.Black;
             // The message is inserted without escaping, so any backslash or brace in it is read as
             // RTF control text.
-            this.rtbRobotMessages.SelectedRtf = "{\\rtf1\\ansi " + msg + "}";
+            if (!mono)
+                this.rtbRobotMessages.SelectedRtf = "{\\rtf1\\ansi " + msg + "}";
+            else
+            {
+                // Mono inserts RTF holding a \line slowly, so the pieces between them are inserted
+                // one by one and the breaks are added as text; an empty piece makes Mono throw.
+                string[] pieces = msg.Split(new[] { "\\line" }, StringSplitOptions.None);
+                for (int i = 0; i < pieces.Length; i++)
+                {
+                    if (i > 0)
+                    {
+                        this.rtbRobotMessages.AppendText("\n");
+                        this.rtbRobotMessages.SelectionStart = this.rtbRobotMessages.TextLength;
+                    }
+                    if (pieces[i].Length > 0)
+                        this.rtbRobotMessages.SelectedRtf = "{\\rtf1\\ansi " + pieces[i] + "}";
+                }
+            }
 
             // Scroll to bottom of text area
             if (cbLogAutoScroll.Checked)

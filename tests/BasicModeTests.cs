@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -158,7 +159,7 @@ namespace RpaRobotSimulator.Tests
         }
 
         [Fact]
-        public void ActivityLogShowsTheSimulatorsMessagesThatPassItsFilters()
+        public void ActivityLogShowsTheNewest200SimulatorMessagesThatPassItsFilters()
         {
             RobotSimulationBasicForm main = LoggedIn();
             ActivityLog log = new ActivityLog(main);
@@ -171,6 +172,16 @@ namespace RpaRobotSimulator.Tests
 
             Assert.True(Ui.WaitUntil(() => text.Text.Contains("Incorrect CaseId: No-Such-Type")), text.Text);
             Assert.DoesNotContain("work-message", text.Text);
+            Thread simulator = new Thread(() =>
+            {
+                for (int i = 0; i < 250; i++)
+                    main.RobotSimulator.SendMessage("\\b@message " + i.ToString("000") + "\\b0\\line", RobotMessageType.Error);
+            });
+            simulator.Start();
+            Assert.True(Ui.WaitUntil(() => !simulator.IsAlive && text.Text.StartsWith("@message 249")), text.Text);
+            string[] lines = text.Text.Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0).ToArray();
+            Assert.Equal(200, lines.Length);
+            Assert.Equal("@message 050", lines.Last());
             Ui.Click(log, "btnClearAllMsg_Click");
             Assert.Equal("", text.Text);
             Ui.Click(log, "btnClose_Click");

@@ -1,7 +1,10 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -64,6 +67,29 @@ namespace RpaRobotSimulator.Tests
                 Assert.Contains("work-message", text);
                 Ui.Click(form, "btnClearAllMsg_Click");
                 Assert.Equal("", Ui.Get<RichTextBox>(form, "rtbRobotMessages").Text);
+            }
+        }
+
+        [Fact]
+        public void SimulatorMessagesReachTheLogTabOnTheFormsThreadBeforeTheTabWasShown()
+        {
+            using (MainForm form = new MainForm())
+            {
+                IntPtr handle = form.Handle;
+                RichTextBox log = Ui.Get<RichTextBox>(form, "rtbRobotMessages");
+                List<int> writers = new List<int>();
+                log.TextChanged += (s, e) => writers.Add(Thread.CurrentThread.ManagedThreadId);
+                Thread simulator = new Thread(() =>
+                {
+                    form.RobotSimulator.SendMessage("\\b@09:00:00 Robot: \\b0 first\\line", RobotMessageType.Work);
+                    form.RobotSimulator.SendMessage("\\b@09:00:01 Robot: \\b0 second\\line", RobotMessageType.Work);
+                });
+                simulator.Start();
+
+                Assert.True(Ui.WaitUntil(() => !simulator.IsAlive));
+                Assert.False(log.IsHandleCreated);
+                Assert.All(writers, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
+                Assert.Equal("@09:00:00 Robot: first\n@09:00:01 Robot: second\n", log.Text);
             }
         }
 
