@@ -84,6 +84,7 @@ namespace RpaRobotSimulator
                             // Loaded entries always start stopped whatever the file says, so saved
                             // running state never restarts anything.
                             info.IsRunning = false;
+                            info.SimulationHanldeId = null;
                             mRobotSimList.Add(info);
                         }
                     }
@@ -94,6 +95,7 @@ namespace RpaRobotSimulator
                         foreach (RPAServiceInfo service in jsonObject.RobotServices)
                         {
                             service.IsRunning = false;
+                            service.Robots.Clear();
                             // Services need a back reference to this form, which is not stored in
                             // the file and must be restored after deserializing.
                             service.Parent = this;

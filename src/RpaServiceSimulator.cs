@@ -89,7 +89,7 @@ namespace RpaRobotSimulator
                 // Calling StartSimulator again for the same info, as happens after a restart, does
                 // not duplicate robots, and a robot already present keeps its current
                 // ApplicationStatus; the request still lists every robot.
-                if (!rpaInfo.Robots.Contains(robot))
+                if (!rpaInfo.Robots.Exists(present => present.Name == robotName))
                 {
                     robot.ApplicationStatus = rpaInfo.ApplicationStatus;
                     rpaInfo.Robots.Add(robot);

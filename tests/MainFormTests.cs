@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -34,6 +35,51 @@ namespace RpaRobotSimulator.Tests
                 Assert.Equal("SAVED", Ui.Get<BindingList<RobotSimulationInfo>>(next, "mRobotSimList")[0].RobotNamePrefix);
                 Assert.Equal("SavedQueue", next.QueueManagementList[0].QueueName);
                 Assert.Equal(3, Ui.Get<BindingList<RPAServiceInfo>>(next, "mRpaServiceSimList").Count);
+            }
+            File.Delete("default_profile.sim");
+        }
+
+        /// <summary>
+        /// Switches on the first Robot Simulation row and the first Robot Service row and waits
+        /// until the row's robot and the service's robot have registered.
+        /// </summary>
+        private static RichTextBox SwitchOnFirstRows(MainForm form)
+        {
+            RichTextBox log = Ui.Get<RichTextBox>(form, "rtbRobotMessages");
+            ClickCheckBox(Ui.Get<DataGridView>(form, "dataGridViewSimulationDetail"), 0, "isRunningDataGridViewCheckBoxColumn");
+            ClickCheckBox(Ui.Get<DataGridView>(form, "dataGridViewRPA"), 0, "colOnOff");
+            Assert.True(Ui.WaitUntil(() => log.Text.Contains("RUN00 Heartbeat: 03s Poll: 05s -- Registration Succeeded") && log.Text.Contains("SVC00 Heartbeat: 03s Poll: 05s -- Registration Succeeded") && log.Text.Contains("SVC_RPASERVICEOPERATOR -- Next heartbeat")), log.Text);
+            return log;
+        }
+
+        [Fact]
+        public void RowsSavedWhileRunningRunAgainAndAllOnKeepsOneRobotOfEachName()
+        {
+            using (MainForm form = Ui.Created(new MainForm()))
+            {
+                Ui.Get<BindingList<RobotSimulationInfo>>(form, "mRobotSimList")[0].RobotNamePrefix = "RUN";
+                BindingList<RPAServiceInfo> services = Ui.Get<BindingList<RPAServiceInfo>>(form, "mRpaServiceSimList");
+                services[0].RobotNamePrefix = "SVC";
+                services.RemoveAt(2);
+                services.RemoveAt(1);
+                RichTextBox log = SwitchOnFirstRows(form);
+                Ui.Click(form, "tsmiSave_Click");
+                ClickCheckBox(Ui.Get<DataGridView>(form, "dataGridViewSimulationDetail"), 0, "isRunningDataGridViewCheckBoxColumn");
+                ClickCheckBox(Ui.Get<DataGridView>(form, "dataGridViewRPA"), 0, "colOnOff");
+                Assert.True(Ui.WaitUntil(() => log.Text.Contains("RUN00 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded") && log.Text.Contains("SVC00 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded")), log.Text);
+            }
+
+            using (MainForm next = Ui.Created(new MainForm()))
+            {
+                RichTextBox log = SwitchOnFirstRows(next);
+                Ui.Click(next, "allOnRPAService_Click");
+
+                RPAServiceInfo service = Ui.Get<BindingList<RPAServiceInfo>>(next, "mRpaServiceSimList").Single();
+                Assert.Equal(new[] { "SVC00" }, service.Robots.Select(robot => robot.Name));
+                Assert.True(Ui.WaitUntil(() => log.Text.Split(new[] { "SVC_RPASERVICEOPERATOR -- Registration Succeeded" }, StringSplitOptions.None).Length == 3), log.Text);
+                Ui.Click(next, "allOffRPAService_Click");
+                ClickCheckBox(Ui.Get<DataGridView>(next, "dataGridViewSimulationDetail"), 0, "isRunningDataGridViewCheckBoxColumn");
+                Assert.True(Ui.WaitUntil(() => log.Text.Contains("RUN00 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded") && log.Text.Contains("SVC00 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded")), log.Text);
             }
             File.Delete("default_profile.sim");
         }
