@@ -343,7 +343,7 @@ namespace RpaRobotSimulator
             else
             {
                 // Mono inserts RTF holding a \line slowly, so the pieces between them are inserted
-                // one by one and the breaks are added as text; an empty piece makes Mono throw.
+                // one by one and the breaks are added as text; empty pieces are skipped.
                 string[] pieces = msg.Split(new[] { "\\line" }, StringSplitOptions.None);
                 for (int i = 0; i < pieces.Length; i++)
                 {
