@@ -13,6 +13,10 @@ namespace RpaRobotSimulator
         private List<String> mLogCache = new List<String>();
         private string mLog;
         /// <summary>
+        /// Guards mLogCache and mLog, which simulator threads and the UI thread change.
+        /// </summary>
+        private readonly object mLogLock = new object();
+        /// <summary>
         /// Set while a rebuild of the box waits on the UI thread; it shows every message cached
         /// before it runs, so no second one is posted meanwhile.
         /// </summary>
@@ -48,7 +52,7 @@ namespace RpaRobotSimulator
             const int WM_NCHITTEST = 0x0084;
             if (WM_NCHITTEST == m.Msg)
             {
-                Point p = new Point(m.LParam.ToInt32());
+                Point p = new Point(unchecked((int)m.LParam.ToInt64()));
                 p = PointToClient(p);
 
                 if (p.Y < 32)
@@ -122,20 +126,23 @@ namespace RpaRobotSimulator
         /// </summary>
         private void UpdateActivityRichTextBoxLog(string mess)
         {
-            if (mLogCache.Count > LOG_THRESHOLD - 1)
+            lock (mLogLock)
             {
-                string lastThString = mLogCache[mLogCache.Count - 1];
-                // Replace removes every occurrence of the oldest text, so identical messages
-                // elsewhere in the log vanish too.
-                mLog = mLog.Replace(lastThString, string.Empty);
-                mLogCache.Remove(lastThString);
-            }
-            
-            mLogCache.Insert(0, mess);
+                if (mLogCache.Count > LOG_THRESHOLD - 1)
+                {
+                    string lastThString = mLogCache[mLogCache.Count - 1];
+                    // The oldest text ends the log, so only that copy is cut off; identical newer
+                    // messages stay.
+                    mLog = mLog.Substring(0, mLog.Length - lastThString.Length);
+                    mLogCache.RemoveAt(mLogCache.Count - 1);
+                }
 
-            // The log is kept as one string and the whole RTF body is rebuilt from it; message
-            // text goes in raw, so RTF control characters in it are interpreted.
-            mLog = string.IsNullOrEmpty(mLog) ? mess : mess + mLog;
+                mLogCache.Insert(0, mess);
+
+                // The log is kept as one string and the whole RTF body is rebuilt from it; message
+                // text goes in raw, so RTF control characters in it are interpreted.
+                mLog = string.IsNullOrEmpty(mLog) ? mess : mess + mLog;
+            }
             // Messages can arrive from simulator threads, so control updates are marshalled to the
             // UI thread; this needs the window handle to exist.
             if (mRebuildPending)
@@ -177,9 +184,13 @@ namespace RpaRobotSimulator
 
         private void btnClearAllMsg_Click(object sender, EventArgs e)
         {
-            // Only the text and mLog are reset; mLogCache keeps its entries.
+            // The cache is emptied with mLog, so that it holds just the messages of the log.
             rtfActivityLog.Clear();
-            mLog = string.Empty;
+            lock (mLogLock)
+            {
+                mLog = string.Empty;
+                mLogCache.Clear();
+            }
         }
 
         private void btnCopyAll_Click(object sender, EventArgs e)

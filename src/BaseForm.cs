@@ -74,6 +74,9 @@ namespace RpaRobotSimulator
                 try
                 {
                     SimulationJson jsonObject = JsonConvert.DeserializeObject<SimulationJson>(jsonString);
+                    // An empty file, or one holding only null, is a read error like any other.
+                    if (jsonObject == null)
+                        throw new JsonSerializationException("The file holds no simulations: " + path);
                     // Each list is cleared before refilling, so a section missing or null in the
                     // file leaves that list empty rather than keeping old entries.
                     mRobotSimList.Clear();

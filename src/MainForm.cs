@@ -92,7 +92,7 @@ namespace RpaRobotSimulator
             this.LoadJsonFile(this.mDefaultSimFile);
 
             // Check if robot simulatore count and rpa service simulator count is equal to 0, then load default robot configuration.
-            if (this.mRobotSimList.Count == 0 || this.mRpaServiceSimList.Count == 0) this.OpenNewTemplate();
+            if (this.mRobotSimList.Count == 0 && this.mRpaServiceSimList.Count == 0) this.OpenNewTemplate();
             if (this.mQueueManagementList.Count == 0)
             {
                 this.OpenNewQueueManagementTemplate();
@@ -126,12 +126,12 @@ namespace RpaRobotSimulator
         }
 
         /// <summary>
-        /// Runs on a worker thread started by btnSaveSettings_Click, so the message box is posted
-        /// to the UI thread.
+        /// Runs on a worker thread started by btnSaveSettings_Click, so the controls are read and
+        /// the message box is shown on the UI thread.
         /// </summary>
         private void SaveSettings()
         {
-            Settings.SaveSettings(
+            this.Invoke(new Action(() => Settings.SaveSettings(
                 this.textBoxUrl.Text,
                 this.textBoxUrlRpaService.Text,
                 this.textBoxRobotUsername.Text,
@@ -142,7 +142,7 @@ namespace RpaRobotSimulator
                 (this.rbRegistrationV1).Checked ? "1" : "5",
                 (this.rbHeartbeatV1).Checked ? "1" : "5",
                 (this.rbSignoffV1).Checked ? "1" : "5",
-                (this.rbProfileV1).Checked ? "1" : "6");
+                (this.rbProfileV1).Checked ? "1" : "6")));
             // BeginInvoke rather than Invoke, so the saving thread does not wait for the user to
             // close the box.
             this.BeginInvoke(new Action(() => MessageBoxEx.Show(this, "Settings saved successfully.", "Settings")));
@@ -606,7 +606,7 @@ namespace RpaRobotSimulator
                     // The flag is cleared so the checkbox goes back to off for a row that is
                     // missing required fields.
                     info.IsRunning = false;
-                    MessageBoxEx.Show(this, "Please fill all required fields before starting simulation.\\nRow Number: " + (e.RowIndex + 1));
+                    MessageBoxEx.Show(this, "Please fill all required fields before starting simulation.\nRow Number: " + (e.RowIndex + 1));
                     return;
                 }
                 else
@@ -671,7 +671,7 @@ namespace RpaRobotSimulator
                 if (!info.IsReady())
                 {
                     info.IsRunning = false;
-                    MessageBoxEx.Show(this, "Please fill all required fields before starting simulation.\\nRow Number: " + (e.RowIndex + 1));
+                    MessageBoxEx.Show(this, "Please fill all required fields before starting simulation.\nRow Number: " + (e.RowIndex + 1));
                 }
                 else
                 {
@@ -708,6 +708,12 @@ namespace RpaRobotSimulator
         /// <param name="curCount">Current case count.</param>
         private void UpdateQueueCaseCount(string queueName, int curCount)
         {
+            // The bound list is read on the grid's thread, where the user edits it.
+            if (this.dataGridViewQueueManagement.InvokeRequired)
+            {
+                this.dataGridViewQueueManagement.Invoke((MethodInvoker)(() => this.UpdateQueueCaseCount(queueName, curCount)));
+                return;
+            }
             foreach (QueueManagementInfo info in mQueueManagementList)
             {
                 // Only the first row whose name matches exactly, with case counted, is updated.
@@ -850,7 +856,7 @@ namespace RpaRobotSimulator
                 if (!rpaInfo.IsReady())
                 {
                     rpaInfo.IsRunning = false;
-                    MessageBoxEx.Show(this, "Please fill all required fields before starting simulation.\\nRow Number: " + (e.RowIndex + 1));
+                    MessageBoxEx.Show(this, "Please fill all required fields before starting simulation.\nRow Number: " + (e.RowIndex + 1));
                     // RefreshEdit redraws the cell so the reset IsRunning value is shown instead
                     // of the user's click.
                     this.dataGridViewRPA.RefreshEdit();

@@ -130,6 +130,9 @@ namespace RpaRobotSimulator
 
          mWorker.RunWorkerAsync();
          mProgress.ShowDialog();
+         // A dialog closed after ShowDialog is only hidden, so both are released here.
+         mProgress.Dispose();
+         mWorker.Dispose();
       }
 
       private void LoadSettings()

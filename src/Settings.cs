@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 
 namespace RpaRobotSimulator
@@ -113,9 +115,9 @@ namespace RpaRobotSimulator
                     RobotManagerUrl = settingsFileDto.Url;
                     RobotManagerUrlRpaService = settingsFileDto.UrlRpaService;
                     RobotUsername = settingsFileDto.RobotUsername;
-                    RobotPassword = settingsFileDto.RobotPassword;
+                    RobotPassword = Unprotect(settingsFileDto.RobotPassword);
                     QueueUsername = settingsFileDto.QueueUsername;
-                    QueuePassword = settingsFileDto.QueuePassword;
+                    QueuePassword = Unprotect(settingsFileDto.QueuePassword);
                     // Throws when the stored mode is null or not a name of ServerAuthMode; the
                     // catch then skips the version and proxy values and SetEndpoints.
                     AuthenticationMode = (ServerAuthMode)Enum.Parse(typeof(ServerAuthMode), settingsFileDto.AuthenticationMode);
@@ -168,9 +170,9 @@ namespace RpaRobotSimulator
                 settingsFileDto.Url = url;
                 settingsFileDto.UrlRpaService = RobotManagerUrlRpaService;
                 settingsFileDto.RobotUsername = robotUsername;
-                settingsFileDto.RobotPassword = robotPassword;
+                settingsFileDto.RobotPassword = Protect(robotPassword);
                 settingsFileDto.QueueUsername = queueUsername;
-                settingsFileDto.QueuePassword = queuePassword;
+                settingsFileDto.QueuePassword = Protect(queuePassword);
                 settingsFileDto.AuthenticationMode = authMode;
                 settingsFileDto.ApiRegistrationVersion = apiRegistrationVersion;
                 settingsFileDto.ApiSignoffVersion = apiSignoffVersion;
@@ -179,13 +181,42 @@ namespace RpaRobotSimulator
                 settingsFileDto.ProxyServer = Proxy.ProxyServer;
                 settingsFileDto.Port = Proxy.Port;
                 settingsFileDto.UseProxy = Proxy.UseProxy;
-                // Credentials are written to the file as plain text, relative to the current
-                // working directory.
+                // The passwords are written encrypted for the current user, to the file relative
+                // to the current working directory.
                 System.IO.File.WriteAllText(SETTING_FILE_PATH, Newtonsoft.Json.JsonConvert.SerializeObject(settingsFileDto, Newtonsoft.Json.Formatting.Indented));
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, ex.GetType().Name);
+            }
+        }
+
+        /// <summary>
+        /// Encrypts a password for the settings file with the current user's data protection key;
+        /// an empty password stays empty.
+        /// </summary>
+        private static string Protect(string password)
+        {
+            if (string.IsNullOrEmpty(password))
+                return password;
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// Decrypts a password written by Protect. A value that is no such text, as in a file
+        /// written with plain passwords, is the password itself.
+        /// </summary>
+        private static string Unprotect(string stored)
+        {
+            if (string.IsNullOrEmpty(stored))
+                return stored;
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+            {
+                return stored;
             }
         }
 

@@ -57,13 +57,13 @@ namespace RpaRobotSimulator
         /// Default Api heartbeat version = v2
         /// </summary>
         [JsonProperty("api_heartbeat_version")]
-        public string ApiSignoffVersion { get; set; }
+        public string ApiHeartbeatVersion { get; set; }
 
         /// <summary>
         /// Default Api signoff version = v2
         /// </summary>
         [JsonProperty("api_signoff_version")]
-        public string ApiHeartbeatVersion { get; set; }
+        public string ApiSignoffVersion { get; set; }
 
         /// <summary>
         /// Default Agent profile version = v2

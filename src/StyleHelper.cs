@@ -723,7 +723,8 @@ namespace RpaRobotSimulator
             var borderRectangle = new Rectangle(0, 0, form.ClientRectangle.Width, form.ClientRectangle.Height);
 
             // draws rectangle around the form space
-            e.Graphics.DrawRectangle(new Pen(AccentColor, FORM_BORDER_WIDTH), borderRectangle);
+            using (Pen pen = new Pen(AccentColor, FORM_BORDER_WIDTH))
+                e.Graphics.DrawRectangle(pen, borderRectangle);
         }
 
         /// <summary>

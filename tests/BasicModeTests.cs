@@ -182,6 +182,27 @@ namespace RpaRobotSimulator.Tests
             string[] lines = text.Text.Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0).ToArray();
             Assert.Equal(200, lines.Length);
             Assert.Equal("@message 050", lines.Last());
+
+            // Two threads at once, one repeating the same text: each message stays until it is
+            // the oldest of the 200.
+            Thread beats = new Thread(() =>
+            {
+                for (int i = 0; i < 150; i++)
+                    main.RobotSimulator.SendMessage("\\b@beat\\b0\\line", RobotMessageType.Error);
+            });
+            simulator = new Thread(() =>
+            {
+                for (int i = 0; i < 150; i++)
+                    main.RobotSimulator.SendMessage("\\b@work " + i.ToString("000") + "\\b0\\line", RobotMessageType.Error);
+            });
+            beats.Start();
+            simulator.Start();
+            Assert.True(Ui.WaitUntil(() => !beats.IsAlive && !simulator.IsAlive && !Ui.Get<bool>(log, "mRebuildPending")));
+            lines = text.Text.Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0).ToArray();
+            string[] works = lines.Where(line => line != "@beat").ToArray();
+            Assert.Equal(200, lines.Length);
+            Assert.Equal(Enumerable.Range(150 - works.Length, works.Length).Reverse().Select(i => "@work " + i.ToString("000")), works);
+
             Ui.Click(log, "btnClearAllMsg_Click");
             Assert.Equal("", text.Text);
             Ui.Click(log, "btnClose_Click");

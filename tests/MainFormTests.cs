@@ -35,6 +35,15 @@ namespace RpaRobotSimulator.Tests
                 Assert.Equal("SAVED", Ui.Get<BindingList<RobotSimulationInfo>>(next, "mRobotSimList")[0].RobotNamePrefix);
                 Assert.Equal("SavedQueue", next.QueueManagementList[0].QueueName);
                 Assert.Equal(3, Ui.Get<BindingList<RPAServiceInfo>>(next, "mRpaServiceSimList").Count);
+                Ui.Get<BindingList<RPAServiceInfo>>(next, "mRpaServiceSimList").Clear();
+                Ui.Click(next, "tsmiSave_Click");
+            }
+
+            // A file with robot rows but no service rows keeps its robot rows.
+            using (MainForm next = new MainForm())
+            {
+                Assert.Equal("SAVED", Ui.Get<BindingList<RobotSimulationInfo>>(next, "mRobotSimList")[0].RobotNamePrefix);
+                Assert.Empty(Ui.Get<BindingList<RPAServiceInfo>>(next, "mRpaServiceSimList"));
             }
             File.Delete("default_profile.sim");
         }

@@ -33,6 +33,18 @@ namespace RpaRobotSimulator.Tests
             Assert.Equal("/api/v1/cases", Settings.EndpointSignoff);
             Assert.Equal("/PRRestService/roboticsSSO/v1/profile?type=robot", Settings.EndpointRobotProfile);
             Assert.Equal("/PRRestService/roboticsSSO/v1/commandstatus", Settings.EndpointCommandStatus);
+            string file = File.ReadAllText(Settings.SETTING_FILE_PATH);
+            Assert.DoesNotContain("secret", file);
+            Assert.DoesNotContain("casepass", file);
+            Assert.Contains("\"api_heartbeat_version\": \"5\"", file);
+
+            // A file written with plain passwords, and versions set by hand, reads the same.
+            File.WriteAllText(Settings.SETTING_FILE_PATH, "{\"robot_password\": \"plain\", \"queue_password\": \"casepass\", \"authentication_mode\": \"Basic\", \"api_heartbeat_version\": \"5\", \"api_signoff_version\": \"1\"}");
+            typeof(Settings).TypeInitializer.Invoke(null, null);
+            Assert.Equal("plain", Settings.RobotPassword);
+            Assert.Equal("casepass", Settings.QueuePassword);
+            Assert.Equal("/PRRestService/robotics/v1/heartbeat", Settings.EndpointHeartbeat);
+            Assert.Equal("/api/v1/cases", Settings.EndpointSignoff);
             File.Delete(Settings.SETTING_FILE_PATH);
         }
 
