@@ -195,7 +195,8 @@ namespace RpaRobotSimulator
 
         private void btnCopyAll_Click(object sender, EventArgs e)
         {
-            if (rtfActivityLog.Text != null)
+            // SetText refuses an empty text, as the log has before its first message or after Clear.
+            if (!string.IsNullOrEmpty(rtfActivityLog.Text))
                 Clipboard.SetText(rtfActivityLog.Text);
         }
 

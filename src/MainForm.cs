@@ -542,7 +542,8 @@ namespace RpaRobotSimulator
         // Copy all message in robot message rich text box to clip board.
         private void btnCopyAll_Click(object sender, EventArgs e)
         {
-            if (rtbRobotMessages.Text != null) 
+            // SetText refuses an empty text, as the log has before its first message or after Clear.
+            if (!string.IsNullOrEmpty(rtbRobotMessages.Text))
                 Clipboard.SetText(rtbRobotMessages.Text);
         }
 

@@ -205,6 +205,7 @@ namespace RpaRobotSimulator.Tests
 
             Ui.Click(log, "btnClearAllMsg_Click");
             Assert.Equal("", text.Text);
+            Ui.Click(log, "btnCopyAll_Click");
             Ui.Click(log, "btnClose_Click");
             main.RobotSimulator.SendMessage("after-close", RobotMessageType.Error);
         }

@@ -122,6 +122,7 @@ namespace RpaRobotSimulator.Tests
                 Assert.Contains("work-message", text);
                 Ui.Click(form, "btnClearAllMsg_Click");
                 Assert.Equal("", Ui.Get<RichTextBox>(form, "rtbRobotMessages").Text);
+                Ui.Click(form, "btnCopyAll_Click");
             }
         }
 
