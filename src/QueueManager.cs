@@ -70,8 +70,13 @@ namespace RpaRobotSimulator
         /// </summary>
         private volatile bool isRunning;
         /// <summary>
-        /// Writers add entries under the write lock; the loop holds the read lock for a whole pass,
-        /// so an add waits until the current pass finishes.
+        /// The thread of the current loop. A loop on any other thread ends when it wakes, so a
+        /// Start while a stopped loop still sleeps leaves one loop running.
+        /// </summary>
+        private volatile Thread mLoopThread;
+        /// <summary>
+        /// Writers add and remove entries under the write lock; the loop holds the read lock for a
+        /// whole pass, so an add or a removal waits until the current pass finishes.
         /// </summary>
         private ReaderWriterLockSlim mAddRemoveItemLock;
 
@@ -97,6 +102,10 @@ namespace RpaRobotSimulator
             try
             {
                 mAddRemoveItemLock.EnterWriteLock();
+                // Removals still pending are applied first, so a queue switched off and on again is
+                // added anew.
+                mQueuesToDispose.ForEach(q => mQueueInfoList.Remove(q));
+                mQueuesToDispose.Clear();
                 // A duplicate queue name is ignored with no message, so the first registered info
                 // wins.
                 if (!mQueueInfoList.ContainsKey(info.QueueName))
@@ -107,15 +116,15 @@ namespace RpaRobotSimulator
                         string.Format("-- Queue Name: {0} -- CaseId: {1} Added -- CurrentCaseCount: {2} {3}", info.QueueName, info.CaseId, info.CurrentCaseCount, NEWLINE);
                     MessageGenerated?.Invoke(message, RobotMessageType.QueueManagement);
                 }
+                // Starts the loop only when it is not already running, so repeated adds share one
+                // loop thread.
+                if (!isRunning)
+                    Start();
             }
             finally
             {
                 mAddRemoveItemLock.ExitWriteLock();
             }
-            // Starts the loop only when it is not already running, so repeated adds share one loop
-            // thread.
-            if (!isRunning)
-                Start();
         }
 
         /// <summary>
@@ -127,12 +136,15 @@ namespace RpaRobotSimulator
             QueueManagementInfo info = (QueueManagementInfo)infoToDelete;
             try
             {
+                // Clearing IsRunning makes an AddCaseToQueue pass already in progress for this queue
+                // stop after its current post. The write lock then waits for that pass, so the list
+                // and dictionary are not changed while the loop reads them.
+                info.IsRunning = false;
+                mAddRemoveItemLock.EnterWriteLock();
                 // Removal is deferred: the entry is only marked here and is taken out of the
-                // dictionary at the start of the loop's next pass.
+                // dictionary at the start of the loop's next pass, or by the next add.
                 if (mQueueInfoList.ContainsKey(info.QueueName))
                 {
-                    // Clearing IsRunning makes an AddCaseToQueue pass already in progress for this
-                    // queue stop after its current post.
                     mQueueInfoList[info.QueueName].IsRunning = false;
                     mQueuesToDispose.Add(info.QueueName);
                 }
@@ -141,13 +153,14 @@ namespace RpaRobotSimulator
                     string.Format("-- Queue Name: {0} -- CaseId: {1} Removed -- CurrentCaseCount: {2} {3}", info.QueueName, info.CaseId, info.CurrentCaseCount, NEWLINE);
                 MessageGenerated?.Invoke(message, RobotMessageType.QueueManagement);
 
-                // The entry is still in the dictionary at this point, so this check reflects the
-                // count before the deferred removal.
-                if (mQueueInfoList.Count < 1)
+                // Entries waiting for removal no longer count, so removing the last queue stops the
+                // loop.
+                if (!mQueueInfoList.Keys.Except(mQueuesToDispose).Any())
                     Stop();
             }
             finally
             {
+                mAddRemoveItemLock.ExitWriteLock();
             }
         }
       
@@ -213,9 +226,10 @@ namespace RpaRobotSimulator
         private void Start()
         {
             // Each call creates a new foreground thread, which keeps the process alive until
-            // isRunning is cleared.
+            // isRunning is cleared or a newer loop takes over.
             isRunning = true;
             Thread infoLoopingThrd = new Thread(new ThreadStart(LoopThroughQueueInfos));
+            mLoopThread = infoLoopingThrd;
             infoLoopingThrd.Start();
         }
 
@@ -224,7 +238,7 @@ namespace RpaRobotSimulator
         /// </summary>
         private void LoopThroughQueueInfos()
         {
-            while (isRunning)
+            while (isRunning && mLoopThread == Thread.CurrentThread)
             {
                 try
                 {
@@ -234,8 +248,8 @@ namespace RpaRobotSimulator
                     mQueuesToDispose.Clear();
                     foreach (QueueManagementInfo info in mQueueInfoList.Values)
                     {
-                        // A value of -1 means the count could not be read, which is below any
-                        // non-negative minimum and leads to a refill.
+                        // A value of -1 means the count could not be read; no refill is made
+                        // then.
                         int currentCount = GetCurrentCaseCount(info.QueueName);
                         // Raise queue management message event
                         string message = GetTimeStampInRTF() +
@@ -246,7 +260,7 @@ namespace RpaRobotSimulator
 
                         // Refills only when the count falls below the minimum, then tops up toward
                         // the maximum. Example: min 5, max 10, count 3 adds 7 cases.
-                        if (info.DesiredCaseCountMin > currentCount)
+                        if (currentCount >= 0 && info.DesiredCaseCountMin > currentCount)
                         {
                             AddCaseToQueue(info, currentCount);
                             // The queue is read again so the report shows the server's count
@@ -348,8 +362,8 @@ namespace RpaRobotSimulator
         public bool AddCaseToQueue(QueueManagementInfo info, int currentCount)
         {
             string caseId = info.CaseId;
-            // A current count of -1 adds one case past the maximum. Example: max 10 gives 11
-            // posts.
+            // The loop calls this only with a count it could read. Example: max 10 and count 3
+            // give 7 posts.
             int numberOfCaseToAdd = info.DesiredCaseCountMax - currentCount;
             // Set before the loop so a removal made during the pass, which clears the flag, stops
             // further posts.
@@ -374,7 +388,7 @@ namespace RpaRobotSimulator
         /// <returns>true if the http post succeeded</returns>
         private bool HTTP_Post(string url, string content, string username, string password)
         {
-            // A new client and handler are built on every call and never disposed.
+            // A new client and handler are built on every call and disposed when it returns.
             HttpClient client = GetClient(username, password);
 
             try
@@ -422,6 +436,10 @@ namespace RpaRobotSimulator
                         "-- Message: {0} {1}-- End of Error Message", (ex.InnerException != null ? ex.InnerException.ToString() : ex.Message), NEWLINE) + NEWLINE;
                 MessageGenerated?.Invoke(message, RobotMessageType.Error);
             }
+            finally
+            {
+                client.Dispose();
+            }
             return false;
         }
 
@@ -468,6 +486,10 @@ namespace RpaRobotSimulator
                     string.Format("==== Error Occured in http get request {0} with following message====" +
                         "{2} {1} {2}====== End of Error Message======", url, (ex.InnerException != null ? ex.InnerException.ToString() : ex.Message), NEWLINE) + NEWLINE;
                 MessageGenerated?.Invoke(message, RobotMessageType.Error);
+            }
+            finally
+            {
+                client.Dispose();
             }
             // The failure result has only two elements with no ETag slot, so callers may read only
             // indexes 0 and 1.

@@ -6,23 +6,27 @@ using System.Text;
 namespace RpaRobotSimulator
 {
    /// <summary>
-   /// Creates a new HttpClient per call with the default proxy, a 30 second timeout and optional
-   /// basic auth; calls block on the result.
+   /// Creates a new HttpClient per call, disposed once the response is read, with the default
+   /// proxy, a 30 second timeout and optional basic auth; calls block on the result.
    /// </summary>
    public static class RpaServiceClient
    {
       public static HttpResponseMessage HttpPost(string url, string content, NetworkCredential creds)
       {
-         HttpClient client = GetClient(creds);
-         client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
-         return client.PostAsync(url, new StringContent(content)).Result;
+         using (HttpClient client = GetClient(creds))
+         {
+            client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
+            return client.PostAsync(url, new StringContent(content)).Result;
+         }
       }
 
       public static HttpResponseMessage HttpGet(string url, NetworkCredential creds)
       {
-         HttpClient client = GetClient(creds);
-         client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
-         return client.GetAsync(url).Result;
+         using (HttpClient client = GetClient(creds))
+         {
+            client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
+            return client.GetAsync(url).Result;
+         }
       }
 
       private static HttpClient GetClient(NetworkCredential creds)

@@ -65,8 +65,9 @@ namespace RpaRobotSimulator
       {
          get
          {
-            // Formats the grid text, for example "svc1 is running with 3 robots".
-            return $"{this.RPAServiceName} is running with {RobotCount} robots";
+            // Formats the grid text, for example "svc1 is running with 3 robots" or "svc1 is
+            // stopped with 3 robots".
+            return $"{this.RPAServiceName} is {(IsRunning ? "running" : "stopped")} with {RobotCount} robots";
          }
       }
 

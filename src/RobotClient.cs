@@ -50,19 +50,24 @@ namespace RpaRobotSimulator
         /// </summary>
         public static HttpResponseMessage HttpPost(string url, string content, string username, string password)
         {
-            HttpClient client = GetClient(username, password);
-            StringContent stringContent = new StringContent(content, Encoding.UTF8);
-            HttpResponseMessage response = client.PostAsync(url, stringContent).Result;
-            return response;
+            // The response body is read in full before the client and its handler are disposed.
+            using (HttpClient client = GetClient(username, password))
+            {
+                StringContent stringContent = new StringContent(content, Encoding.UTF8);
+                HttpResponseMessage response = client.PostAsync(url, stringContent).Result;
+                return response;
+            }
         }
 
         public static HttpResponseMessage HttpGet(string url, string username, string password)
         {
-            HttpClient client = GetClient(username, password);
-            // Only GET requests ask explicitly for a JSON response.
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            HttpResponseMessage response = client.GetAsync(url).Result;
-            return response;
+            using (HttpClient client = GetClient(username, password))
+            {
+                // Only GET requests ask explicitly for a JSON response.
+                client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                HttpResponseMessage response = client.GetAsync(url).Result;
+                return response;
+            }
         }
     }
 }

@@ -68,8 +68,8 @@ namespace RpaRobotSimulator
 
         public bool IsReady()
         {
-            // Only zero is rejected here, so a negative robot count still passes.
-            if (RobotCount == 0)
+            // At least one robot is needed.
+            if (RobotCount <= 0)
                 return false;
 
             if (string.IsNullOrWhiteSpace(RobotNamePrefix))

@@ -130,7 +130,8 @@ namespace RpaRobotSimulator
 
             /* We arrive here when the application has signaled to close this robot. */
             /* Robot either removed when timer expired or user hits STOP button on pane OR application closed */
-            foreach (Robot robot in mRobotList)
+            // A copy again, since a robot with a received stop command removes itself at signoff.
+            foreach (Robot robot in new List<Robot>(mRobotList))
             {
                 if (!robot.IsCreated) continue;
                 ReportAndSignOff(robot);
@@ -359,7 +360,10 @@ namespace RpaRobotSimulator
             if (!robot.IsCreated)
             {
                 /* Generate passsword for Operator API */
-                robot.Password = Settings.GenerateRandomPassword(mRand);
+                // Robots of one session may run on threads of their own, so the shared Random is
+                // locked wherever it is drawn from.
+                lock (mRand)
+                    robot.Password = Settings.GenerateRandomPassword(mRand);
 
                 string contentData = string.Empty;
                 switch (Settings.EndpointVersionRegistration)
@@ -640,7 +644,8 @@ namespace RpaRobotSimulator
 
 
             /* Determine elapsed time */
-            robot.WorkingTimeBoundary = (mRand.Next(robot.ProcessMinTime, robot.ProcessMaxTime + 1)) * 1000;
+            lock (mRand)
+                robot.WorkingTimeBoundary = (mRand.Next(robot.ProcessMinTime, robot.ProcessMaxTime + 1)) * 1000;
             robot.NextState = RobotState.ReportResult;
             robot.WorkingTimeStopwatch.Restart();
 
@@ -657,13 +662,17 @@ namespace RpaRobotSimulator
             long actualWorkingTimeInSec = robot.WorkingTimeStopwatch.ElapsedMilliseconds / 1000;
 
             string[] resultType = { "Completed", "Completed with errors", "Did not complete" };
-            // Random.Next upper bound is exclusive, so Next(1, 3) yields index 1 or 2, a failure
-            // outcome; index 0 is only chosen by the next line.
-            string resultPurpose = resultType[mRand.Next(1, 3)];
-            // Next(1, 101) yields 1..100, so the failure outcome survives with probability
-            // FailurePercent/100. Example: FailurePercent 20 keeps the failure on rolls 1..20 and
-            // reports "Completed" on rolls 21..100.
-            if (mRand.Next(1, 101) > robot.FailurePercent) resultPurpose = resultType[0];
+            string resultPurpose;
+            lock (mRand)
+            {
+                // Random.Next upper bound is exclusive, so Next(1, 3) yields index 1 or 2, a failure
+                // outcome; index 0 is only chosen by the next line.
+                resultPurpose = resultType[mRand.Next(1, 3)];
+                // Next(1, 101) yields 1..100, so the failure outcome survives with probability
+                // FailurePercent/100. Example: FailurePercent 20 keeps the failure on rolls 1..20
+                // and reports "Completed" on rolls 21..100.
+                if (mRand.Next(1, 101) > robot.FailurePercent) resultPurpose = resultType[0];
+            }
 
 
             object SwitchInfo = new

@@ -38,9 +38,12 @@ namespace RpaRobotSimulator
 
             RobotSession robotSession = new RobotSession(mParent, info, seedOffset);
             robotSession.MessageGenerated += SendMessage;
-            // The handle is the work basket plus a random five-digit number; two simulations on
-            // the same basket can draw the same number, and Dictionary.Add then throws.
-            string id = info.WorkBasket + "-" + mRand.Next(10000, 100000);
+            // The handle is the work basket plus a random five-digit number, drawn again while a
+            // simulation on the same basket holds it.
+            string id;
+            do
+                id = info.WorkBasket + "-" + mRand.Next(10000, 100000);
+            while (mRobotSimQueueList.ContainsKey(id));
             mRobotSimQueueList.Add(id, robotSession);
             // The handle is written back into the caller's info so StopSimulation can find the
             // session later.

@@ -124,7 +124,8 @@ namespace RpaRobotSimulator
         {
             foreach (var info in infos)
             {
-                if (info.IsRunning)
+                // A service still registering is stopped too, which ends its retries.
+                if (info.IsRunning || info.ServiceState == RPAServiceState.Registration)
                     StopSimulation(info);
             }
         }
@@ -289,6 +290,9 @@ namespace RpaRobotSimulator
                 //// Service operator registration is successful, send this service operator's pod heartbeat.
                 var messg = FormatMessage($"{response.RpaInfo.RPAServiceName} -- Registration Succeeded");
                 MessageGenerated?.Invoke(messg, RobotMessageType.Registration);
+                // A stop requested while the registration was under way keeps the service stopped.
+                if (response.RpaInfo.ServiceState == RPAServiceState.Stopping || response.RpaInfo.ServiceState == RPAServiceState.Stopped)
+                    return;
 
                 // An interval already set on the info is kept, so the profile is only fetched when
                 // it is zero.
@@ -310,16 +314,18 @@ namespace RpaRobotSimulator
         }
 
         /// <summary>
-        /// Runs until IsRunning is false; a stop takes effect only at the next check, which may be
-        /// up to one interval later.
+        /// Runs until IsRunning is false, or until the service registers again with a new password,
+        /// as after a stop and a start within one interval; a stop takes effect only at the next
+        /// check, which may be up to one interval later.
         /// </summary>
         private void SendHeartbeat(object rpaInfo)
         {
             string messg;
             var mRPAInfo = (RPAServiceInfo)rpaInfo;
+            var sessionPassword = mRPAInfo.SessionPassword;
             mRPAInfo.ServiceState = RPAServiceState.Heartbeat;
             //// This while loop sends the heartbeat request of the pod with heartbeat frequency of x seconds while it is running
-            while (mRPAInfo.IsRunning)
+            while (mRPAInfo.IsRunning && mRPAInfo.SessionPassword == sessionPassword)
             {                
                 messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- Sending heartbeat...");
                 MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);

@@ -1,3 +1,4 @@
+using System.Threading;
 using Xunit;
 
 namespace RpaRobotSimulator.Tests
@@ -23,6 +24,28 @@ namespace RpaRobotSimulator.Tests
             Assert.True(Ui.WaitUntil(() => lastCount == 4), "count " + lastCount);
             manager.RemoveQueueManagementInfo(info);
             manager.Stop();
+        }
+
+        [Fact]
+        public void SwitchingTheLastQueueOffStopsTheLoopAndSwitchingItOnAgainRunsOneLoop()
+        {
+            QueueManager manager = new QueueManager();
+            MessageLog log = new MessageLog();
+            manager.MessageGenerated += log.Add;
+            QueueManagementInfo info = new QueueManagementInfo { QueueName = "OrderChecks", CaseId = "BP-BankerPro-Work-OrderChecks", DesiredCaseCountMin = 0, DesiredCaseCountMax = 0 };
+            manager.AddQueueManagementInfo(info);
+            log.WaitFor("Queue=OrderChecks");
+
+            manager.RemoveQueueManagementInfo(info);
+            Assert.False(Ui.Get<bool>(manager, "isRunning"));
+
+            // On again at once, while the stopped loop still sleeps: the count is read every
+            // three seconds.
+            manager.AddQueueManagementInfo(info);
+            int before = log.Count("Queue=OrderChecks");
+            Thread.Sleep(7500);
+            Assert.InRange(log.Count("Queue=OrderChecks") - before, 2, 3);
+            manager.RemoveQueueManagementInfo(info);
         }
 
         [Fact]

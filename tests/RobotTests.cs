@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace RpaRobotSimulator.Tests
@@ -65,6 +68,38 @@ namespace RpaRobotSimulator.Tests
         }
 
         [Fact]
+        public void StoppingARowWhileAStoppedRobotWaitsToSignOffSignsOffEveryRobot()
+        {
+            RobotSimulator simulator = NewSimulator(new BaseForm());
+            RobotSimulationInfo row = Row("WAIT", "OrderNewCard", robots: 2);
+            row.SwitchingTime = 30;
+            simulator.StartSimulation(row);
+            mLog.WaitFor("Registration Succeeded", 2);
+            mServer.Order("{\"robot\": \"WAIT00\", \"command\": \"stop\"}");
+            mLog.WaitFor("Stop command received.");
+
+            simulator.StopSimulation(row);
+
+            mLog.WaitFor("WAIT00 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded");
+            mLog.WaitFor("WAIT01 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded");
+        }
+
+        [Fact]
+        public void RobotRequestsCloseTheirConnections()
+        {
+            string port = ":" + int.Parse(mServer.Url.Substring(mServer.Url.LastIndexOf(':') + 1)).ToString("X4");
+            for (int i = 0; i < 10; i++)
+            {
+                RobotClient.HttpGet(mServer.Url + "/api/v1/casetypes", RobotManager.QUEUE_USER, "casepass");
+                RobotClient.HttpPost(mServer.Url + "/api/v1/cases", "{}", RobotManager.QUEUE_USER, "casepass");
+            }
+
+            // Established connections from this machine to the stand-in's port (state 01).
+            int open = File.ReadAllLines("/proc/net/tcp").Skip(1).Select(line => line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Count(fields => fields[2].EndsWith(port) && fields[3] == "01");
+            Assert.InRange(open, 0, 5);
+        }
+
+        [Fact]
         public void RegistrationWithWrongCredentialsFailsAndAnEmptyQueueHasNoWork()
         {
             RobotSimulator simulator = NewSimulator(new BaseForm());
@@ -107,6 +142,33 @@ namespace RpaRobotSimulator.Tests
                 mLog.WaitFor(prefix + "01 -- Robot is terminated");
                 Assert.Equal(1, mLog.Count(prefix + "00 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded"));
                 Assert.Equal(0, mLog.Count(prefix + "01 Heartbeat: 03s Poll: 05s -- Robot Signoff Succeeded"));
+                form.RpaServiceSimulator.StopSimulation(service);
+            }
+        }
+
+        [Fact]
+        public void RobotServiceStoppedWhileRegisteringEndsAndOneRestartedWithinAnIntervalHeartbeatsOnce()
+        {
+            using (MainForm form = Ui.Created(new MainForm()))
+            {
+                form.RpaServiceSimulator.MessageGenerated += mLog.Add;
+                RPAServiceInfo refused = new RPAServiceInfo { Parent = form, RobotCount = 1, RobotNamePrefix = "REFUSEDSVC", WorkBasket = "OpenAccount", HeartbeatInterval = 2, RegOpUsername = RobotManager.ROBOT_USER, RegOpPassword = "wrong" };
+                form.RpaServiceSimulator.StartSimulator(refused);
+                mLog.WaitFor("REFUSEDSVC_RPASERVICEOPERATOR Robot: REFUSEDSVC -- Retrying again after 30 seconds");
+                form.RpaServiceSimulator.StopSimulations(new[] { refused });
+                Assert.Equal(RPAServiceState.Stopped, refused.ServiceState);
+
+                RPAServiceInfo service = new RPAServiceInfo { Parent = form, RobotCount = 1, RobotNamePrefix = "AGAIN", WorkBasket = "OpenAccount", HeartbeatInterval = 2, RegOpUsername = RobotManager.ROBOT_USER, RegOpPassword = "robotpass" };
+                form.RpaServiceSimulator.StartSimulator(service);
+                mLog.WaitFor("AGAIN_RPASERVICEOPERATOR -- Next heartbeat");
+                form.RpaServiceSimulator.StopSimulation(service);
+                form.RpaServiceSimulator.StartSimulator(service);
+                mLog.WaitFor("AGAIN_RPASERVICEOPERATOR -- Registration Succeeded", 2);
+
+                // One heartbeat every two seconds, not two.
+                int before = mLog.Count("AGAIN_RPASERVICEOPERATOR -- Sending heartbeat");
+                Ui.WaitUntil(() => false, 5);
+                Assert.InRange(mLog.Count("AGAIN_RPASERVICEOPERATOR -- Sending heartbeat") - before, 2, 3);
                 form.RpaServiceSimulator.StopSimulation(service);
             }
         }
