@@ -709,7 +709,8 @@ namespace RpaRobotSimulator
         /// <param name="curCount">Current case count.</param>
         private void UpdateQueueCaseCount(string queueName, int curCount)
         {
-            // The bound list is read on the grid's thread, where the user edits it.
+            // Counts are reported from QueueManager threads, so the whole update is marshalled to
+            // the grid's thread, where the user edits the bound list.
             if (this.dataGridViewQueueManagement.InvokeRequired)
             {
                 this.dataGridViewQueueManagement.Invoke((MethodInvoker)(() => this.UpdateQueueCaseCount(queueName, curCount)));
@@ -724,18 +725,7 @@ namespace RpaRobotSimulator
                     break;
                 }
             }
-            // Counts are reported from QueueManager threads, so the refresh is marshalled to the
-            // grid's thread.
-            if (this.dataGridViewQueueManagement.InvokeRequired)
-            { 
-                this.dataGridViewQueueManagement.Invoke((MethodInvoker)(() => {
-                    this.dataGridViewQueueManagement.Refresh();
-                }));
-            }
-            else
-            {
-                this.dataGridViewQueueManagement.Refresh();
-            }
+            this.dataGridViewQueueManagement.Refresh();
         }
 
         #region Add Case Button Events
