@@ -139,10 +139,10 @@ namespace RpaRobotSimulator
                 this.textBoxQueueUsername.Text,
                 this.textBoxQueuePassword.Text,
                 Settings.AuthenticationMode.ToString(),
-                (this.rbRegistrationV1).Checked ? "1" : "5",
-                (this.rbHeartbeatV1).Checked ? "1" : "5",
-                (this.rbSignoffV1).Checked ? "1" : "5",
-                (this.rbProfileV1).Checked ? "1" : "6")));
+                this.rbRegistrationV1.Checked ? Settings.SETTING_RM1_VERSION : Settings.SETTING_RM5_VERSION,
+                this.rbHeartbeatV1.Checked ? Settings.SETTING_RM1_VERSION : Settings.SETTING_RM5_VERSION,
+                this.rbSignoffV1.Checked ? Settings.SETTING_RM1_VERSION : Settings.SETTING_RM5_VERSION,
+                this.rbProfileV1.Checked ? Settings.SETTING_RM1_VERSION : Settings.SETTING_RM6_VERSION)));
             // BeginInvoke rather than Invoke, so the saving thread does not wait for the user to
             // close the box.
             this.BeginInvoke(new Action(() => MessageBoxEx.Show(this, "Settings saved successfully.", "Settings")));
@@ -172,7 +172,7 @@ namespace RpaRobotSimulator
             // for the profile's "6" below.
             switch (Settings.EndpointVersionRegistration)
             {
-                case "5":
+                case Settings.SETTING_RM5_VERSION:
                     rbRegistrationV5.Checked = true; break;
                 default:
                     rbRegistrationV1.Checked = true; break;
@@ -180,7 +180,7 @@ namespace RpaRobotSimulator
 
             switch (Settings.EndpointVersionSignoff)
             {
-                case "5":
+                case Settings.SETTING_RM5_VERSION:
                     rbSignoffV5.Checked = true; break;
                 default:
                     rbSignoffV1.Checked = true; break;
@@ -188,7 +188,7 @@ namespace RpaRobotSimulator
 
             switch (Settings.EndpointVersionHeartbeat)
             {
-                case "5":
+                case Settings.SETTING_RM5_VERSION:
                     rbHeartbeatV5.Checked = true; break;
                 default:
                     rbHeartbeatV1.Checked = true; break;
@@ -196,7 +196,7 @@ namespace RpaRobotSimulator
 
             switch (Settings.EndpointVersionProfile)
             {
-                case "6":
+                case Settings.SETTING_RM6_VERSION:
                     rbProfileV6.Checked = true; break;
                 default:
                     rbProfileV1.Checked = true; break;
@@ -1042,9 +1042,9 @@ namespace RpaRobotSimulator
             {
                 toolTipBuilder.Append(kvp.Key + ": " + kvp.Value + ", ");
             }
-            // Column 2 is the Robot Count column. For example, {a:1, b:2} gives "a: 1, b: 2". The
-            // trim also strips any trailing commas or spaces inside the last value.
-            dataGridViewRPA.Rows[rowIndex].Cells[2].ToolTipText = toolTipBuilder.ToString().TrimEnd(',', ' ');
+            // The tooltip goes on the Robot Count column. For example, {a:1, b:2} gives
+            // "a: 1, b: 2". The trim also strips any trailing commas or spaces inside the last value.
+            dataGridViewRPA.Rows[rowIndex].Cells[this.colRobotCount.Index].ToolTipText = toolTipBuilder.ToString().TrimEnd(',', ' ');
         }
 
         /**********
@@ -1054,37 +1054,37 @@ namespace RpaRobotSimulator
         {
             // Each version or mode change rebuilds the endpoint set right away, so running
             // simulators pick up the new paths.
-            Settings.EndpointVersionRegistration = "5";
+            Settings.EndpointVersionRegistration = Settings.SETTING_RM5_VERSION;
             Settings.SetEndpoints();
         }
 
         private void rbSignoffV5_CheckedChanged(object sender, EventArgs e)
         {
-            Settings.EndpointVersionSignoff = "5";
+            Settings.EndpointVersionSignoff = Settings.SETTING_RM5_VERSION;
             Settings.SetEndpoints();
         }
 
         private void rbHeartbeatV5_CheckedChanged(object sender, EventArgs e)
         {
-            Settings.EndpointVersionHeartbeat = "5";
+            Settings.EndpointVersionHeartbeat = Settings.SETTING_RM5_VERSION;
             Settings.SetEndpoints();
         }
 
         private void rbRegistrationV1_CheckedChanged(object sender, EventArgs e)
         {
-            Settings.EndpointVersionRegistration = "1";
+            Settings.EndpointVersionRegistration = Settings.SETTING_RM1_VERSION;
             Settings.SetEndpoints();
         }
 
         private void rbSignoffV1_CheckedChanged(object sender, EventArgs e)
         {
-            Settings.EndpointVersionSignoff = "1";
+            Settings.EndpointVersionSignoff = Settings.SETTING_RM1_VERSION;
             Settings.SetEndpoints();
         }
 
         private void rbHeartbeatV1_CheckedChanged(object sender, EventArgs e)
         {
-            Settings.EndpointVersionHeartbeat = "1";
+            Settings.EndpointVersionHeartbeat = Settings.SETTING_RM1_VERSION;
             Settings.SetEndpoints();
         }
 
@@ -1127,13 +1127,13 @@ namespace RpaRobotSimulator
 
         private void rbProfileV1_CheckedChanged(object sender, EventArgs e)
         {
-            Settings.EndpointVersionProfile = "1";
+            Settings.EndpointVersionProfile = Settings.SETTING_RM1_VERSION;
             Settings.SetEndpoints();
         }
 
         private void rbProfileV6_CheckedChanged(object sender, EventArgs e)
         {
-            Settings.EndpointVersionProfile = "6";
+            Settings.EndpointVersionProfile = Settings.SETTING_RM6_VERSION;
             Settings.SetEndpoints();
         }
 

@@ -110,11 +110,11 @@ namespace RpaRobotSimulator
                {
                   // settings.json is read from the working directory and rewritten only when the
                   // URL changed, so other saved settings are kept as read.
-                  var settings = JsonConvert.DeserializeObject<SettingsFileDto>(File.ReadAllText("settings.json"));
+                  var settings = JsonConvert.DeserializeObject<SettingsFileDto>(File.ReadAllText(Settings.SETTING_FILE_PATH));
                   if (settings.Url != mBasicFormMain.ServerUrl)
                   {
                      settings.Url = mBasicFormMain.ServerUrl;
-                     File.WriteAllText("settings.json", JsonConvert.SerializeObject(settings, Formatting.Indented));
+                     File.WriteAllText(Settings.SETTING_FILE_PATH, JsonConvert.SerializeObject(settings, Formatting.Indented));
                   }
 
                   // mCases stays null when the case response held no case types, and then nothing

@@ -368,7 +368,7 @@ namespace RpaRobotSimulator
                 string contentData = string.Empty;
                 switch (Settings.EndpointVersionRegistration)
                 {
-                    case "5":
+                    case Settings.SETTING_RM5_VERSION:
                         Dictionary<string, string> RegistrationContent = new Dictionary<string, string>();
 
                         RegistrationContent.Add("RequestedOperatorID", robot.Name);
@@ -405,7 +405,7 @@ namespace RpaRobotSimulator
 
                 /* Create user account */
                 string[] createResults = HttpPost(urlCreateOperator, contentData,
-                    (int)Settings.AuthenticationMode == 0 ? robot.DispatchUser : null, robot.DispatcherPassword);
+                    Settings.AuthenticationMode == ServerAuthMode.Basic ? robot.DispatchUser : null, robot.DispatcherPassword);
 
                 if (String.IsNullOrEmpty(createResults[0]) || Convert.ToInt32(createResults[0]) >= 300)
                 {

@@ -19,8 +19,7 @@ namespace RpaRobotSimulator
         public const string SETTING_FILE_PATH = "settings.json";
 
         /// <summary>
-        /// The version strings the settings form stores; SetEndpoints compares against "5" and "6"
-        /// directly rather than these constants.
+        /// The version strings the settings form stores and SetEndpoints compares against.
         /// </summary>
         public const string SETTING_RM1_VERSION = "1";
         public const string SETTING_RM5_VERSION = "5";
@@ -259,7 +258,7 @@ namespace RpaRobotSimulator
         public static void SetEndpoints()
         {
             // Any value except exactly "5" falls back to v1, including null.
-            if ("5".Equals(EndpointVersionRegistration))
+            if (SETTING_RM5_VERSION.Equals(EndpointVersionRegistration))
             {
                 // Every mode other than Basic uses the SSO path.
                 EndpointRegistration = ServerAuthMode.Basic == AuthenticationMode ? ENDPOINT_REGISTRATION_V5 : ENDPOINT_REGISTRATION_V5_SSO;
@@ -269,7 +268,7 @@ namespace RpaRobotSimulator
                 EndpointRegistration = ENDPOINT_REGISTRATION_V1;
             }
 
-            if ("5".Equals(EndpointVersionSignoff))
+            if (SETTING_RM5_VERSION.Equals(EndpointVersionSignoff))
             {
                 EndpointSignoff = ServerAuthMode.Basic == AuthenticationMode ? ENDPOINT_SIGNOFF_V5 : ENDPOINT_SIGNOFF_V5_SSO;
             }
@@ -278,7 +277,7 @@ namespace RpaRobotSimulator
                 EndpointSignoff = ENDPOINT_SIGNOFF_V1;
             }
 
-            if ("5".Equals(EndpointVersionHeartbeat))
+            if (SETTING_RM5_VERSION.Equals(EndpointVersionHeartbeat))
             {
                 EndpointHeartbeat = ServerAuthMode.Basic == AuthenticationMode ? ENDPOINT_HEARTBEAT_V5 : ENDPOINT_HEARTBEAT_V5_SSO;
             }
@@ -288,7 +287,7 @@ namespace RpaRobotSimulator
             }
 
             // The profile uses version "6", not "5"; the RPA profile has no SSO path.
-            if ("6".Equals(EndpointVersionProfile))
+            if (SETTING_RM6_VERSION.Equals(EndpointVersionProfile))
             {
                 EndpointRobotProfile = ServerAuthMode.Basic == AuthenticationMode ? ENDPOINT_ROBOT_PROFILE_V6 : ENDPOINT_ROBOT_PROFILE_V6_SSO;
                 EndpointRpaProfile = ENDPOINT_RPA_PROFILE_V6;
