@@ -124,24 +124,24 @@ namespace RpaRobotSimulator
         /// Newest messages go first; once LOG_THRESHOLD (200) entries are cached, the oldest is
         /// dropped before adding, keeping at most 200.
         /// </summary>
-        private void UpdateActivityRichTextBoxLog(string mess)
+        private void UpdateActivityRichTextBoxLog(string message)
         {
             lock (mLogLock)
             {
                 if (mLogCache.Count > LOG_THRESHOLD - 1)
                 {
-                    string lastThString = mLogCache[mLogCache.Count - 1];
+                    string oldestMessage = mLogCache[mLogCache.Count - 1];
                     // The oldest text ends the log, so only that copy is cut off; identical newer
                     // messages stay.
-                    mLog = mLog.Substring(0, mLog.Length - lastThString.Length);
+                    mLog = mLog.Substring(0, mLog.Length - oldestMessage.Length);
                     mLogCache.RemoveAt(mLogCache.Count - 1);
                 }
 
-                mLogCache.Insert(0, mess);
+                mLogCache.Insert(0, message);
 
                 // The log is kept as one string and the whole RTF body is rebuilt from it; message
                 // text goes in raw, so RTF control characters in it are interpreted.
-                mLog = string.IsNullOrEmpty(mLog) ? mess : mess + mLog;
+                mLog = string.IsNullOrEmpty(mLog) ? message : message + mLog;
             }
             // Messages can arrive from simulator threads, so control updates are marshalled to the
             // UI thread; this needs the window handle to exist.

@@ -51,13 +51,13 @@ namespace RpaRobotSimulator
             //No need to validate since control cannot be edited
             if (txtBox.ReadOnly == true) return;
 
-            int num;
-            if (!int.TryParse(txtBox.Text, out num))
+            int value;
+            if (!int.TryParse(txtBox.Text, out value))
             {
                 mErrField.SetError(txtBox, "Required Field");
                 e.Cancel = true;
             }
-            else if (txtBox.Name == "txtFailPercent" && (num > 100 || num < 0))
+            else if (txtBox.Name == "txtFailPercent" && (value > 100 || value < 0))
             {
                 // The range check matches the control by name, so renaming txtFailPercent drops
                 // it. Both 0 and 100 are accepted.

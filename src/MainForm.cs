@@ -204,7 +204,7 @@ namespace RpaRobotSimulator
         }
 
         // Handle close event
-        private void RobotSimulationUtilityForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Cancel keeps the form open. Yes and No both stop every simulator, and only Yes also
             // writes the default profile file.
@@ -390,8 +390,8 @@ namespace RpaRobotSimulator
         /// </summary>
         /// <param name="control">Control.</param>
         /// <param name="rowIndex">Index of rows for editing.</param>
-        /// <param name="columnNumberToEnableEidting">Columns that still need edit.</param>
-        private void UpdateRowEditabilityRobotConfig(DataGridView control, bool enabled, int rowIndex, params int[] columnNumberToEnableEidting)
+        /// <param name="columnNumberToEnableEditing">Columns that still need edit.</param>
+        private void UpdateRowEditabilityRobotConfig(DataGridView control, bool enabled, int rowIndex, params int[] columnNumberToEnableEditing)
         {
             // A locked row is read-only except for the listed columns, so a running row can still
             // be switched off. The cells are locked one by one: under Mono a read-only row keeps
@@ -399,7 +399,7 @@ namespace RpaRobotSimulator
             foreach (DataGridViewCell cell in control.Rows[rowIndex].Cells)
             {
                 if (!cell.OwningColumn.ReadOnly)
-                    cell.ReadOnly = !enabled && !columnNumberToEnableEidting.Contains(cell.ColumnIndex);
+                    cell.ReadOnly = !enabled && !columnNumberToEnableEditing.Contains(cell.ColumnIndex);
             }
         }
 
@@ -469,7 +469,7 @@ namespace RpaRobotSimulator
         }
 
         /// <summary>
-        /// Cliecked at open file.
+        /// Clicked at open file.
         /// </summary>
         private void tsmiOpen_Click(object sender, EventArgs e)
         {
@@ -485,7 +485,7 @@ namespace RpaRobotSimulator
         }
 
         /// <summary>
-        /// Cliecked at open empty.
+        /// Clicked at open empty.
         /// </summary>
         private void tsmiOpenEmpty_Click(object sender, EventArgs e)
         {
@@ -493,7 +493,7 @@ namespace RpaRobotSimulator
         }
 
         /// <summary>
-        /// Cliecked at save file.
+        /// Clicked at save file.
         /// </summary>
         private void tsmiSave_Click(object sender, EventArgs e)
         {
@@ -501,7 +501,7 @@ namespace RpaRobotSimulator
         }
 
         /// <summary>
-        /// Cliecked at save file as.
+        /// Clicked at save file as.
         /// </summary>
         private void tsmiSaveAs_Click(object sender, EventArgs e)
         {
@@ -681,14 +681,14 @@ namespace RpaRobotSimulator
                         UpdateRowEditabilityRobotConfig(this.dataGridViewQueueManagement, false, e.RowIndex, this.isRunningDataGridViewCheckBoxColumnQueueMng.Index);
                         // Adding and removing run on their own threads, so QueueManager calls do
                         // not block the UI thread.
-                        Thread QueueThread = new Thread(this.mQueueManager.AddQueueManagementInfo);
-                        QueueThread.Start(info);
+                        Thread queueThread = new Thread(this.mQueueManager.AddQueueManagementInfo);
+                        queueThread.Start(info);
                     }
                     else
                     {
                         UpdateRowEditabilityRobotConfig(this.dataGridViewQueueManagement, true, e.RowIndex, this.isRunningDataGridViewCheckBoxColumnQueueMng.Index);
-                        Thread QueueThread = new Thread(this.mQueueManager.RemoveQueueManagementInfo);
-                        QueueThread.Start(info);
+                        Thread queueThread = new Thread(this.mQueueManager.RemoveQueueManagementInfo);
+                        queueThread.Start(info);
                     }
                 }
             }
@@ -738,9 +738,9 @@ namespace RpaRobotSimulator
                 MessageBoxEx.Show(this, "Queue Name Cannot Be Empty");
                 return;
             }
-            Thread AddCaseThread = new Thread(this.mQueueManager.AddOneCase);
+            Thread addCaseThread = new Thread(this.mQueueManager.AddOneCase);
             // The trimmed text is passed, so spaces around the entered ID are dropped.
-            AddCaseThread.Start(this.textBoxQueueName.Text.Trim());
+            addCaseThread.Start(this.textBoxQueueName.Text.Trim());
             this.labelAddCaseResult.Text = "Adding 1 Case";
         }
 
@@ -752,8 +752,8 @@ namespace RpaRobotSimulator
                 MessageBoxEx.Show(this, "Queue Name Cannot Be Empty");
                 return;
             }
-            Thread AddCaseThread = new Thread(this.mQueueManager.AddFiveCase);
-            AddCaseThread.Start(this.textBoxQueueName.Text.Trim());
+            Thread addCaseThread = new Thread(this.mQueueManager.AddFiveCase);
+            addCaseThread.Start(this.textBoxQueueName.Text.Trim());
             this.labelAddCaseResult.Text = "Adding 5 Cases";
         }
 
@@ -2456,7 +2456,7 @@ namespace RpaRobotSimulator
             this.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.Name = "MainForm";
             this.Text = "TorrovioWorld RoboSim";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.RobotSimulationUtilityForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.Shown += new System.EventHandler(this.MainForm_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewSimulationDetail)).EndInit();

@@ -68,7 +68,7 @@ namespace RpaRobotSimulator
         /// <summary>
         /// Volatile so the loop thread sees Stop() or a new Start() without caching the flag.
         /// </summary>
-        private volatile bool isRunning;
+        private volatile bool mIsRunning;
         /// <summary>
         /// The thread of the current loop. A loop on any other thread ends when it wakes, so a
         /// Start while a stopped loop still sleeps leaves one loop running.
@@ -118,7 +118,7 @@ namespace RpaRobotSimulator
                 }
                 // Starts the loop only when it is not already running, so repeated adds share one
                 // loop thread.
-                if (!isRunning)
+                if (!mIsRunning)
                     Start();
             }
             finally
@@ -171,7 +171,7 @@ namespace RpaRobotSimulator
         {
             // Only clears the flag; the loop thread exits after finishing its current pass and
             // 3-second sleep.
-            isRunning = false;
+            mIsRunning = false;
         }
 
         /// <summary>
@@ -226,11 +226,11 @@ namespace RpaRobotSimulator
         private void Start()
         {
             // Each call creates a new foreground thread, which keeps the process alive until
-            // isRunning is cleared or a newer loop takes over.
-            isRunning = true;
-            Thread infoLoopingThrd = new Thread(new ThreadStart(LoopThroughQueueInfos));
-            mLoopThread = infoLoopingThrd;
-            infoLoopingThrd.Start();
+            // mIsRunning is cleared or a newer loop takes over.
+            mIsRunning = true;
+            Thread loopThread = new Thread(new ThreadStart(LoopThroughQueueInfos));
+            mLoopThread = loopThread;
+            loopThread.Start();
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace RpaRobotSimulator
         /// </summary>
         private void LoopThroughQueueInfos()
         {
-            while (isRunning && mLoopThread == Thread.CurrentThread)
+            while (mIsRunning && mLoopThread == Thread.CurrentThread)
             {
                 try
                 {
@@ -394,9 +394,9 @@ namespace RpaRobotSimulator
             try
             {
                 // Raise queue management message event
-                string message0 = GetTimeStampInRTF() +
+                string requestMessage = GetTimeStampInRTF() +
                     string.Format("-- Add case request payload: {0} -- Url: {1} ", content, url) + NEWLINE;
-                MessageGenerated?.Invoke(message0, RobotMessageType.QueueManagement);
+                MessageGenerated?.Invoke(requestMessage, RobotMessageType.QueueManagement);
 
                 StringContent stringContent = new StringContent(content, Encoding.UTF8);
                 // Blocks on .Result; a failure inside the task surfaces as AggregateException and
@@ -456,9 +456,9 @@ namespace RpaRobotSimulator
             try
             {
                 // Raise queue management message event
-                string message0 = GetTimeStampInRTF() +
+                string requestMessage = GetTimeStampInRTF() +
                     string.Format("-- Get case request -- Url: {0} ", url) + NEWLINE;
-                MessageGenerated?.Invoke(message0, RobotMessageType.QueueManagement);
+                MessageGenerated?.Invoke(requestMessage, RobotMessageType.QueueManagement);
 
                 HttpResponseMessage response = client.GetAsync(url).Result;
 
@@ -509,10 +509,10 @@ namespace RpaRobotSimulator
                 client = new HttpClient(clientHandler);
                 if (!String.IsNullOrWhiteSpace(username))
                 {
-                    string companyNameBase64 = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(username));
+                    string operatorIdBase64 = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(username));
                     // With Kerberos no password is sent; the username travels Base64-encoded in a
                     // custom OperatorID header.
-                    client.DefaultRequestHeaders.Add("OperatorID", companyNameBase64);
+                    client.DefaultRequestHeaders.Add("OperatorID", operatorIdBase64);
                 }
             }
             else // Basic

@@ -17,7 +17,7 @@ namespace RpaRobotSimulator
    /// </summary>
    public class RPASimulationLogin : Form
    {
-      private bool                 IsAuthenticated                = false;
+      private bool                 mIsAuthenticated                = false;
       private RobotSimulationBasicForm mBasicFormMain;
       private ErrorProvider        mErrField;
       private BackgroundWorker     mWorker;
@@ -91,8 +91,8 @@ namespace RpaRobotSimulator
          mWorker.DoWork += (s, e) =>
          {
             // authenticate RPA service user
-            IsAuthenticated = AuthenticateRobotCredentials() && AuthenticateCaseCredentials();
-            if (IsAuthenticated)
+            mIsAuthenticated = AuthenticateRobotCredentials() && AuthenticateCaseCredentials();
+            if (mIsAuthenticated)
                FetchWorkbaskets();
          };
 
@@ -106,7 +106,7 @@ namespace RpaRobotSimulator
                mProgress.Close();
                // On failure the dialog stays open with its inputs so the user can retry; the error
                // was already shown by the failing step.
-               if (IsAuthenticated)
+               if (mIsAuthenticated)
                {
                   // settings.json is read from the working directory and rewritten only when the
                   // URL changed, so other saved settings are kept as read.

@@ -31,7 +31,7 @@ namespace RpaRobotSimulator
         /// <summary>
         /// Sleep time in milliseconds
         /// </summary>
-        private int WaitTimeMilliseonds { get; set; }
+        private int WaitTimeMilliseconds { get; set; }
 
         /// <summary>
         /// Name of the robot
@@ -204,12 +204,12 @@ namespace RpaRobotSimulator
         /// <summary>
         /// Wait the robot for seconds specified in settings.json
         /// </summary>
-        public void StartWait(int waitTimeMilliseonds)
+        public void StartWait(int waitTimeMilliseconds)
         {
             // Restart zeroes the stopwatch and runs it, so calling StartWait while a wait is
             // already running begins a new full wait.
             WaitStopWatch.Restart();
-            WaitTimeMilliseonds = waitTimeMilliseonds;
+            WaitTimeMilliseconds = waitTimeMilliseconds;
         }
 
         /// <summary>
@@ -220,12 +220,12 @@ namespace RpaRobotSimulator
             if (!WaitStopWatch.IsRunning) return false;
             // The wait ends at exactly the requested time (>=). A wait of 0 ms ends on the first
             // check.
-            if (WaitStopWatch.ElapsedMilliseconds >= WaitTimeMilliseonds)
+            if (WaitStopWatch.ElapsedMilliseconds >= WaitTimeMilliseconds)
             {
                 // Stopping the stopwatch here makes every later IsWaiting call return false until
                 // StartWait is called again.
                 WaitStopWatch.Reset();
-                WaitTimeMilliseonds = 0;
+                WaitTimeMilliseconds = 0;
                 return false;
             }
             return true;

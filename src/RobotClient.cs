@@ -28,8 +28,8 @@ namespace RpaRobotSimulator
                 client = new HttpClient(clientHandler);
                 if (!String.IsNullOrWhiteSpace(username))
                 {
-                    string companyNameBase64 = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(username));
-                    client.DefaultRequestHeaders.Add("OperatorID", companyNameBase64);
+                    string operatorIdBase64 = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(username));
+                    client.DefaultRequestHeaders.Add("OperatorID", operatorIdBase64);
                 }
             }
             else // Basic

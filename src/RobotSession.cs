@@ -738,12 +738,12 @@ namespace RpaRobotSimulator
         {
             string jsonContents;
 
-            bool alwaysSendPackageIDAndConfigID = true;
+            bool sendPackageIDAndConfigID = true;
             // During a package switch, or before any package is known, the heartbeat leaves out
             // switch_info.
-            if (robot.IsSwitchingPackage || string.IsNullOrWhiteSpace(robot.PackageId)) alwaysSendPackageIDAndConfigID = false;
+            if (robot.IsSwitchingPackage || string.IsNullOrWhiteSpace(robot.PackageId)) sendPackageIDAndConfigID = false;
 
-            if (alwaysSendPackageIDAndConfigID)
+            if (sendPackageIDAndConfigID)
             {
                 jsonContents = JsonConvert.SerializeObject(new
                 {

@@ -7,7 +7,7 @@ namespace RpaRobotSimulator
 {
     public class RobotSimulator
     {
-        private Dictionary<string, RobotSession> mRobotSimQueueList;
+        private Dictionary<string, RobotSession> mRobotSessions;
 
         private Random mRand;
         public event SendMessageHandler MessageGenerated;
@@ -22,7 +22,7 @@ namespace RpaRobotSimulator
         public RobotSimulator(BaseForm main)
         {
             mParent = main;
-            mRobotSimQueueList = new Dictionary<string, RobotSession>();
+            mRobotSessions = new Dictionary<string, RobotSession>();
             mRand = new Random();
             mRPARuntimeSession = new RobotSession(main);
             mRPARuntimeSession.MessageGenerated += SendMessage;
@@ -43,8 +43,8 @@ namespace RpaRobotSimulator
             string id;
             do
                 id = info.WorkBasket + "-" + mRand.Next(10000, 100000);
-            while (mRobotSimQueueList.ContainsKey(id));
-            mRobotSimQueueList.Add(id, robotSession);
+            while (mRobotSessions.ContainsKey(id));
+            mRobotSessions.Add(id, robotSession);
             // The handle is written back into the caller's info so StopSimulation can find the
             // session later.
             info.SimulationHanldeId = id;
@@ -116,12 +116,12 @@ namespace RpaRobotSimulator
 
         public void Shutdown()
         {
-            if (mRobotSimQueueList == null)
+            if (mRobotSessions == null)
                 return;
 
             // Sessions are only stopped here; the dictionary keeps them and the infos keep their
             // handles.
-            foreach (var worker in mRobotSimQueueList.Values)
+            foreach (var worker in mRobotSessions.Values)
                 worker.StopLoopThroughRobots();
         }
 
@@ -131,12 +131,12 @@ namespace RpaRobotSimulator
                 return;
 
             RobotSession robotSession;
-            if (mRobotSimQueueList.TryGetValue(info.SimulationHanldeId, out robotSession))
+            if (mRobotSessions.TryGetValue(info.SimulationHanldeId, out robotSession))
             {
                 // The session is stopped before it is removed, and the handle is cleared so the
                 // same info can be started again.
                 robotSession.StopLoopThroughRobots();
-                mRobotSimQueueList.Remove(info.SimulationHanldeId);
+                mRobotSessions.Remove(info.SimulationHanldeId);
                 info.SimulationHanldeId = string.Empty;
             }
         }
@@ -149,10 +149,10 @@ namespace RpaRobotSimulator
                     continue;
 
                 RobotSession robotSession;
-                if (mRobotSimQueueList.TryGetValue(simInfo.SimulationHanldeId, out robotSession))
+                if (mRobotSessions.TryGetValue(simInfo.SimulationHanldeId, out robotSession))
                 {
                     robotSession.StopLoopThroughRobots();
-                    mRobotSimQueueList.Remove(simInfo.SimulationHanldeId);
+                    mRobotSessions.Remove(simInfo.SimulationHanldeId);
                     simInfo.SimulationHanldeId = string.Empty;
                 }
             }

@@ -318,29 +318,29 @@ namespace RpaRobotSimulator
         /// as after a stop and a start within one interval; a stop takes effect only at the next
         /// check, which may be up to one interval later.
         /// </summary>
-        private void SendHeartbeat(object rpaInfo)
+        private void SendHeartbeat(object rpaInfoObject)
         {
             string messg;
-            var mRPAInfo = (RPAServiceInfo)rpaInfo;
-            var sessionPassword = mRPAInfo.SessionPassword;
-            mRPAInfo.ServiceState = RPAServiceState.Heartbeat;
+            var rpaInfo = (RPAServiceInfo)rpaInfoObject;
+            var sessionPassword = rpaInfo.SessionPassword;
+            rpaInfo.ServiceState = RPAServiceState.Heartbeat;
             //// This while loop sends the heartbeat request of the pod with heartbeat frequency of x seconds while it is running
-            while (mRPAInfo.IsRunning && mRPAInfo.SessionPassword == sessionPassword)
+            while (rpaInfo.IsRunning && rpaInfo.SessionPassword == sessionPassword)
             {                
-                messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- Sending heartbeat...");
+                messg = FormatMessage($"{rpaInfo.RPAServiceName} -- Sending heartbeat...");
                 MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
 
                 //// Prepare the heartbeat collection of associated robot individually under the pod using the pod's service operator and using it's robot name (ex: RV - pod name), (RV01 - robot name)
-                var heartbeatRequest = PrepareHeartbeatPayload(mRPAInfo);
+                var heartbeatRequest = PrepareHeartbeatPayload(rpaInfo);
                 HttpResponseMessage response = null;
                 try
                 {
-                    response = HttpPost(mRPAInfo,
+                    response = HttpPost(rpaInfo,
                                  new NetworkCredential()
                                  {
-                                     Username = mRPAInfo.RPAServiceName,
-                                     Password = mRPAInfo.SessionPassword,
-                                     RPAServiceName = mRPAInfo.RPAServiceName,
+                                     Username = rpaInfo.RPAServiceName,
+                                     Password = rpaInfo.SessionPassword,
+                                     RPAServiceName = rpaInfo.RPAServiceName,
                                  },
                                  Settings.EndpointRpaHeartbeat,
                                  heartbeatRequest);
@@ -350,7 +350,7 @@ namespace RpaRobotSimulator
                     // needs exactly 200.
                     if (!(response.StatusCode == System.Net.HttpStatusCode.Created || response.StatusCode == System.Net.HttpStatusCode.OK))
                     {
-                        messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- Heartbeat: {mRPAInfo.HeartbeatInterval}s -- Send Heartbeat Failed");
+                        messg = FormatMessage($"{rpaInfo.RPAServiceName} -- Heartbeat: {rpaInfo.HeartbeatInterval}s -- Send Heartbeat Failed");
                         MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
 
                         var content = FormatServerResponse(response?.StatusCode.ToString(), response.Content.ReadAsStringAsync().Result);
@@ -358,7 +358,7 @@ namespace RpaRobotSimulator
                     }
                     else
                     {
-                        messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- Heartbeat: {mRPAInfo.HeartbeatInterval}s -- Send Heartbeat {response.Content.ReadAsStringAsync().Result} Response Success");
+                        messg = FormatMessage($"{rpaInfo.RPAServiceName} -- Heartbeat: {rpaInfo.HeartbeatInterval}s -- Send Heartbeat {response.Content.ReadAsStringAsync().Result} Response Success");
                         MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
 
                         //// Process the heartbeat response  which has associated robots name with respective robot (command) for processing actions 
@@ -368,43 +368,43 @@ namespace RpaRobotSimulator
                         // fails in ProcessRobotCommands and lands in the catch below.
                         strResponse = strResponse.Substring(0, strResponse.LastIndexOf('}') + 1);
                         var heartbeatResponseObj = JsonConvert.DeserializeObject<HeartbeatResponse>(strResponse);
-                        ProcessRobotCommands(mRPAInfo, heartbeatResponseObj);
+                        ProcessRobotCommands(rpaInfo, heartbeatResponseObj);
                     }
                 }
                 catch (Exception e)
                 {
-                    messg = FormatMessage($"{mRPAInfo.RobotNamePrefix} -- Heartbeat: {mRPAInfo.HeartbeatInterval}s -- Send Heartbeat Failed");
+                    messg = FormatMessage($"{rpaInfo.RobotNamePrefix} -- Heartbeat: {rpaInfo.HeartbeatInterval}s -- Send Heartbeat Failed");
                     MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
 
-                    messg = FormatError($"Service Operator: {mRPAInfo.RPAServiceName}, Status Code: {response?.StatusCode}. {e.Message}");
+                    messg = FormatError($"Service Operator: {rpaInfo.RPAServiceName}, Status Code: {response?.StatusCode}. {e.Message}");
                     MessageGenerated?.Invoke(messg, RobotMessageType.Error);
                 }
                 // Checked again here so a stop during the request ends the loop without refreshing
                 // the tooltip or sleeping.
-                if (!mRPAInfo.IsRunning)
+                if (!rpaInfo.IsRunning)
                     return;
 
-                mForm.UpdateToolTip(mRPAInfo.RowIndex, mForm.RobotSimulator.GetRobotsStatus(mRPAInfo.Robots));
+                mForm.UpdateToolTip(rpaInfo.RowIndex, mForm.RobotSimulator.GetRobotsStatus(rpaInfo.Robots));
 
                 //// Delay the heartbeat for the pod as per the heartbeat interval received to this pod
-                messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- Next heartbeat is at [" + DateTime.Now.AddSeconds(mRPAInfo.HeartbeatInterval).TimeOfDay.ToString() + "]");
+                messg = FormatMessage($"{rpaInfo.RPAServiceName} -- Next heartbeat is at [" + DateTime.Now.AddSeconds(rpaInfo.HeartbeatInterval).TimeOfDay.ToString() + "]");
                 MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
 
                 //// Suspend the heartbeat transiently for the pod as per the heartbeat interval
-                Thread.Sleep(mRPAInfo.HeartbeatInterval * 1000);
+                Thread.Sleep(rpaInfo.HeartbeatInterval * 1000);
             }
         }
 
         /// <summary>
         /// Builds the heartbeat payload with the runtime status of each associated robot of the pod.
         /// </summary>
-        /// <param name="mRPAInfo"></param>
+        /// <param name="rpaInfo"></param>
         /// <returns></returns>
-        private HeartbeatRequest PrepareHeartbeatPayload(RPAServiceInfo mRPAInfo)
+        private HeartbeatRequest PrepareHeartbeatPayload(RPAServiceInfo rpaInfo)
         {
             var heartbeatRequestObj = new HeartbeatRequest();
             heartbeatRequestObj.AssociatedRobotsRequestCollection = new List<AssociatedRobotRequest>();
-            foreach (var bot in mRPAInfo.Robots)
+            foreach (var bot in rpaInfo.Robots)
             {
                     heartbeatRequestObj.AssociatedRobotsRequestCollection.Add(new AssociatedRobotRequest() {
                         RuntimeStatus = mForm.RobotSimulator.IsRobotRunning(bot),
@@ -415,14 +415,14 @@ namespace RpaRobotSimulator
             return heartbeatRequestObj;
         }
 
-        private void ProcessRobotCommands(RPAServiceInfo mRPAInfo, HeartbeatResponse heartbeatResponseObj)
+        private void ProcessRobotCommands(RPAServiceInfo rpaInfo, HeartbeatResponse heartbeatResponseObj)
         {
             // A response without an associated_robots array leaves the list null, so this throws
             // and is reported by the heartbeat loop's catch.
             if (heartbeatResponseObj.lstAssociatedRobotsResponse.Count > 0)
             {
                 //// Set RPA Info service operator details for the session of active robot child process
-                mForm.RobotSimulator.SetRPAInfoForSession(mRPAInfo);
+                mForm.RobotSimulator.SetRPAInfoForSession(rpaInfo);
 
                 //// Process the command of each robot of the pod  
                 foreach (var robot in heartbeatResponseObj.lstAssociatedRobotsResponse)
@@ -436,15 +436,15 @@ namespace RpaRobotSimulator
                         case "start":
                             // The delivered status is posted before the robot is actually started,
                             // and only for start commands.
-                            SendCommandStatus(mRPAInfo, robot, string.Empty);
-                            ProcessCommand(robotCommand, mRPAInfo, robot, mForm.RobotSimulator.AddRobot);
+                            SendCommandStatus(rpaInfo, robot, string.Empty);
+                            ProcessCommand(robotCommand, rpaInfo, robot, mForm.RobotSimulator.AddRobot);
                             break;
                         case "stop":
                         case "kill":
-                            ProcessCommand(robotCommand, mRPAInfo, robot, mForm.RobotSimulator.RemoveRobot);
+                            ProcessCommand(robotCommand, rpaInfo, robot, mForm.RobotSimulator.RemoveRobot);
                             break;
                         default:
-                            var messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- Robot {robot.RobotId}: Invalid command [{robot.Command}]");
+                            var messg = FormatMessage($"{rpaInfo.RPAServiceName} -- Robot {robot.RobotId}: Invalid command [{robot.Command}]");
                             MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
                             break;
                     }
@@ -452,7 +452,7 @@ namespace RpaRobotSimulator
             }
             else
             {
-                var messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- No associated robots received");
+                var messg = FormatMessage($"{rpaInfo.RPAServiceName} -- No associated robots received");
                 MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
             }
         }
@@ -471,28 +471,28 @@ namespace RpaRobotSimulator
         /// Start and stop call the invoker with false, so a stopped robot reports its work and
         /// signs off; kill calls it with true and drops the robot at once.
         /// </summary>
-        private void ProcessCommand(string command, RPAServiceInfo mRPAInfo, AssociatedRobotResponse robot, Action<Robot, bool> commandInvoker)
+        private void ProcessCommand(string command, RPAServiceInfo rpaInfo, AssociatedRobotResponse robot, Action<Robot, bool> commandInvoker)
         {
             string messg;
             try
             {
                 // A robot id from the server that is not among this service's robots gives null,
                 // which is passed on to the invoker as is.
-                var bt = mRPAInfo.Robots.FirstOrDefault(r => r.Name == robot.RobotId);
-                messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- Robot {robot.RobotId}: Processing command [{robot.Command}]");
+                var bot = rpaInfo.Robots.FirstOrDefault(r => r.Name == robot.RobotId);
+                messg = FormatMessage($"{rpaInfo.RPAServiceName} -- Robot {robot.RobotId}: Processing command [{robot.Command}]");
                 MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
 
                 if (command == "kill")
-                    commandInvoker(bt, true);
+                    commandInvoker(bot, true);
                 else if (command == "start" || command == "stop")
-                    commandInvoker(bt, false);
+                    commandInvoker(bot, false);
 
-                messg = FormatMessage($"{mRPAInfo.RPAServiceName} -- Robot {robot.RobotId}: [{robot.Command}] command processed");
+                messg = FormatMessage($"{rpaInfo.RPAServiceName} -- Robot {robot.RobotId}: [{robot.Command}] command processed");
                 MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
             }
             catch (Exception ex)
             {
-                messg = FormatError($"{mRPAInfo.RPAServiceName} -- Robot {robot.RobotId}: [{robot.Command}]. {ex.Message}");
+                messg = FormatError($"{rpaInfo.RPAServiceName} -- Robot {robot.RobotId}: [{robot.Command}]. {ex.Message}");
                 MessageGenerated?.Invoke(messg, RobotMessageType.Heartbeat);
             }
         }

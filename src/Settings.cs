@@ -312,12 +312,12 @@ namespace RpaRobotSimulator
         /// The password is eight characters: upper, lower, upper, lower, '!', upper, digit, upper,
         /// digit. Example: "AbCd!E5F7".
         /// </summary>
-        public static string GenerateRandomPassword(Random mRand)
+        public static string GenerateRandomPassword(Random rand)
         {
-            return String.Format("{0}{1}{2}{3}!{4}{5}{6}{7}", (char)mRand.Next(ASCII_LETTER_A, ASCII_LETTER_Z + 1),
-                (char)mRand.Next(ASCII_LETTER_a, ASCII_LETTER_z + 1), (char)mRand.Next(ASCII_LETTER_A, ASCII_LETTER_Z + 1),
-                (char)mRand.Next(ASCII_LETTER_a, ASCII_LETTER_z + 1), (char)mRand.Next(ASCII_LETTER_A, ASCII_LETTER_Z + 1),
-                mRand.Next(0, 10), (char)mRand.Next(ASCII_LETTER_A, ASCII_LETTER_Z + 1), mRand.Next(0, 10));
+            return String.Format("{0}{1}{2}{3}!{4}{5}{6}{7}", (char)rand.Next(ASCII_LETTER_A, ASCII_LETTER_Z + 1),
+                (char)rand.Next(ASCII_LETTER_a, ASCII_LETTER_z + 1), (char)rand.Next(ASCII_LETTER_A, ASCII_LETTER_Z + 1),
+                (char)rand.Next(ASCII_LETTER_a, ASCII_LETTER_z + 1), (char)rand.Next(ASCII_LETTER_A, ASCII_LETTER_Z + 1),
+                rand.Next(0, 10), (char)rand.Next(ASCII_LETTER_A, ASCII_LETTER_Z + 1), rand.Next(0, 10));
         }
     }
 }

@@ -37,7 +37,7 @@ namespace RpaRobotSimulator.Tests
             log.WaitFor("Queue=OrderChecks");
 
             manager.RemoveQueueManagementInfo(info);
-            Assert.False(Ui.Get<bool>(manager, "isRunning"));
+            Assert.False(Ui.Get<bool>(manager, "mIsRunning"));
 
             // On again at once, while the stopped loop still sleeps: the count is read every
             // three seconds.
