@@ -329,9 +329,7 @@ namespace RpaRobotSimulator
                 Newtonsoft.Json.Linq.JToken result = Newtonsoft.Json.Linq.JObject.Parse(response[1]);
                 // Reads the count from the first result of the data page; a missing token or an
                 // unparsable body lands in the catch.
-                int summaryCount = (int)result.SelectToken("pxResults[0].pySummaryCount[0]");
-
-                return summaryCount;
+                return (int)result.SelectToken("pxResults[0].pySummaryCount[0]");
             }
             catch
             {

@@ -54,8 +54,7 @@ namespace RpaRobotSimulator
             using (HttpClient client = GetClient(username, password))
             {
                 StringContent stringContent = new StringContent(content, Encoding.UTF8);
-                HttpResponseMessage response = client.PostAsync(url, stringContent).Result;
-                return response;
+                return client.PostAsync(url, stringContent).Result;
             }
         }
 
@@ -65,8 +64,7 @@ namespace RpaRobotSimulator
             {
                 // Only GET requests ask explicitly for a JSON response.
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                HttpResponseMessage response = client.GetAsync(url).Result;
-                return response;
+                return client.GetAsync(url).Result;
             }
         }
     }

@@ -467,14 +467,13 @@ namespace RpaRobotSimulator
             }
             else
             {
-                string operatorProfileResult = results[1];
-                JToken operatorProfile = JObject.Parse(operatorProfileResult);
+                JToken operatorProfile = JObject.Parse(results[1]);
 
                 /* Step 3: Set poll interval and heartbeat interval from the profile */
                 robot.WorkPollInterval = 5000;
                 // A missing pyHeartbeatInterval gives Convert.ToInt32(null) = 0, so a heartbeat
                 // becomes due on every pass.
-                robot.HeartbeatInterval = Convert.ToInt32(((string)operatorProfile.SelectToken("pyHeartbeatInterval"))) * 1000;
+                robot.HeartbeatInterval = Convert.ToInt32((string)operatorProfile.SelectToken("pyHeartbeatInterval")) * 1000;
 
                 /* Step 2: Kick-off Get Work AC State if there were no errors; All looks good, move on to Get Assignment */
                 robot.NextState = RobotState.GetAssignment;
@@ -490,17 +489,14 @@ namespace RpaRobotSimulator
         private void Torrovio_SendCommandStatus(Robot robot, String error)
         {
             /* Send status if no errors */
-            string urlCreateOperator;
-
-            string contentData = string.Empty;
-            contentData = JsonConvert.SerializeObject(new
+            string contentData = JsonConvert.SerializeObject(new
             {
                 success_status = "true",
                 status = error
             });
 
             /* Set status for Registration command */
-            urlCreateOperator = Settings.UrlCombine(Settings.RobotManagerUrl, Settings.EndpointCommandStatus);
+            string urlCreateOperator = Settings.UrlCombine(Settings.RobotManagerUrl, Settings.EndpointCommandStatus);
             // The shared robot credentials are used here, not the robot's own, and success_status
             // is always "true" whatever error holds.
             string[] createResults = HttpPost(urlCreateOperator, contentData, Settings.RobotUsername, Settings.RobotPassword);
@@ -568,10 +564,9 @@ namespace RpaRobotSimulator
                 /* Else work assigned, stop poll counter and move on to next state which is Get Case */
 
                 /* Get work profile */
-                string workProfileResult = result[1];
                 // Missing ID, caseID or pyAutomationID become null strings and are sent that way
                 // later.
-                JToken jsonWorkProfile = JObject.Parse(workProfileResult);
+                JToken jsonWorkProfile = JObject.Parse(result[1]);
 
                 robot.AssignmentId = (string)jsonWorkProfile.SelectToken("ID");
                 robot.CaseId = (string)jsonWorkProfile.SelectToken("caseID");
@@ -611,8 +606,7 @@ namespace RpaRobotSimulator
             }
 
             /* assume case get was successful, determine elapsed time before proceeding to closing the assignment */
-            string caseProfile89 = results[1];
-            JToken caseContent = JObject.Parse(caseProfile89);
+            JToken caseContent = JObject.Parse(results[1]);
             // CaseId is replaced by the case type from the response. From here on it is what
             // matches the queue settings and what the log shows.
             robot.CaseId = (string)caseContent.SelectToken("caseTypeID");
@@ -645,7 +639,7 @@ namespace RpaRobotSimulator
 
             /* Determine elapsed time */
             lock (mRand)
-                robot.WorkingTimeBoundary = (mRand.Next(robot.ProcessMinTime, robot.ProcessMaxTime + 1)) * 1000;
+                robot.WorkingTimeBoundary = mRand.Next(robot.ProcessMinTime, robot.ProcessMaxTime + 1) * 1000;
             robot.NextState = RobotState.ReportResult;
             robot.WorkingTimeStopwatch.Restart();
 
@@ -803,8 +797,7 @@ namespace RpaRobotSimulator
                 /* Process heartbeat result */
                 try
                 {
-                    string heartbeatResult = results[1];
-                    JToken heartbeatData = JObject.Parse(heartbeatResult);
+                    JToken heartbeatData = JObject.Parse(results[1]);
                     String strPackageID = (string)heartbeatData.SelectToken("package_id");
                     String strConfigID = (string)heartbeatData.SelectToken("config_id");
 
@@ -817,7 +810,7 @@ namespace RpaRobotSimulator
                         robot.NextState = RobotState.WaitBeforeSignoff;
                         robot.IsStop = true;
 
-                        statusMsg = String.Format(@"Stop command received.");
+                        statusMsg = "Stop command received.";
                         MessageGenerated(statusMsg, RobotMessageType.Heartbeat);
 
                         return;
