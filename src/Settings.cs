@@ -309,7 +309,7 @@ namespace RpaRobotSimulator
         }
 
         /// <summary>
-        /// The password is eight characters: upper, lower, upper, lower, '!', upper, digit, upper,
+        /// The password is nine characters: upper, lower, upper, lower, '!', upper, digit, upper,
         /// digit. Example: "AbCd!E5F7".
         /// </summary>
         public static string GenerateRandomPassword(Random rand)

@@ -111,47 +111,47 @@ namespace RpaRobotSimulator
         public const int HTCAPTION = 0x2;
 
         /// <summary>
-        /// Textual label public setter (for convenience of other line, 0 1 0 0)
+        /// Textual label color.
         /// </summary>
         public static Color TextColor { get; private set; }
 
         /// <summary>
-        /// Accent color public setter.
+        /// Accent color.
         /// </summary>
         public static Color AccentColor { get; private set; }
 
         /// <summary>
-        /// Hover color public setter.
+        /// Hover color.
         /// </summary>
         public static Color HoverColor { get; private set; }
 
         /// <summary>
-        /// Line color public setter (for convenience of other line, 0 1 0 0)
+        /// Line color.
         /// </summary>
         public static Color LineColor { get; private set; }
 
         /// <summary>
-        /// Light color public setter (for convenience of other line, 0 1 0 0)
+        /// Light color.
         /// </summary>
         public static Color LightColor { get; private set; }
 
         /// <summary>
-        /// (Red) Highlight color public setter (for convenience of other line, 0 1 0 0)
+        /// (Red) Highlight color.
         /// </summary>
         public static Color GridHighlightColor { get; private set; }
 
         /// <summary>
-        /// Active cell public setter (for convenience of other line, 0 1 0 0)
+        /// Active cell color.
         /// </summary>
         public static Color ActiveCellColor { get; private set; }
 
         /// <summary>
-        /// Normal (ready-state) cell colors public setter (for convenience of other line, 0 1 0 0)
+        /// Normal (ready-state) cell colors.
         /// </summary>
         public static Color NormalCellColor { get; private set; }
 
         /// <summary>
-        /// Inactive /passed/disabled cell colors public setter (for convenience of other line, 0 1 0 0)
+        /// Inactive /passed/disabled cell colors.
         /// </summary>
         public static Color InactiveCellColor { get; private set; }
 
@@ -857,7 +857,6 @@ namespace RpaRobotSimulator
                 return;
             }
 
-            // if the parent is itthat should be a grid view.
             // note that it is not the grid view. the grid view is a containment inside the parent frame.
             if (grid.Parent == null)
             {
