@@ -264,10 +264,10 @@ namespace RpaRobotSimulator
         }
 
         /// <summary>
-        /// With IsKill set, the robot is dropped from the list with no result report and no
+        /// With isKill set, the robot is dropped from the list with no result report and no
         /// signoff.
         /// </summary>
-        public void RemoveRobot(Robot robot, bool IsKill = false)
+        public void RemoveRobot(Robot robot, bool isKill = false)
         {
             Robot srchRobot = mRobotList.FirstOrDefault(r => r.Name == robot.Name);
             if (srchRobot != null)
@@ -279,7 +279,7 @@ namespace RpaRobotSimulator
                 // IsRobotRunning already report it as gone during signoff.
                 mRobotList.Remove(robot);
 
-                if (!IsKill)
+                if (!isKill)
                 {
                     if (robot.IsCreated)
                     {
@@ -369,13 +369,13 @@ namespace RpaRobotSimulator
                 switch (Settings.EndpointVersionRegistration)
                 {
                     case Settings.SETTING_RM5_VERSION:
-                        Dictionary<string, string> RegistrationContent = new Dictionary<string, string>();
+                        Dictionary<string, string> registrationContent = new Dictionary<string, string>();
 
-                        RegistrationContent.Add("RequestedOperatorID", robot.Name);
-                        RegistrationContent.Add("Workgroup", mInfo.WorkBasket);
-                        RegistrationContent.Add("Password", robot.Password);
+                        registrationContent.Add("RequestedOperatorID", robot.Name);
+                        registrationContent.Add("Workgroup", mInfo.WorkBasket);
+                        registrationContent.Add("Password", robot.Password);
                         
-                        contentData = JsonConvert.SerializeObject(RegistrationContent);
+                        contentData = JsonConvert.SerializeObject(registrationContent);
                         break;
 
                     default:

@@ -58,7 +58,7 @@ namespace RpaRobotSimulator
             mRPARuntimeSession.Info = info;
         }
 
-        public void AddRobot(Robot robot, bool IsKill = false)
+        public void AddRobot(Robot robot, bool isKill = false)
         {
             if (Settings.IsSynchronous)
             {
@@ -73,11 +73,11 @@ namespace RpaRobotSimulator
             mRPARuntimeSession.AddRobot(robot);
         }
 
-        public void RemoveRobot(Robot robot, bool IsKill = false)
+        public void RemoveRobot(Robot robot, bool isKill = false)
         {
             if (mRPARuntimeSession != null)
             {
-                 mRPARuntimeSession.RemoveRobot(robot, IsKill);
+                 mRPARuntimeSession.RemoveRobot(robot, isKill);
             }
         }
 
