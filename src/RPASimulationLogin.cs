@@ -17,7 +17,7 @@ namespace RpaRobotSimulator
    /// </summary>
    public class RPASimulationLogin : Form
    {
-      private bool                 mIsAuthenticated                = false;
+      private bool                 mIsAuthenticated               = false;
       private RobotSimulationBasicForm mBasicFormMain;
       private ErrorProvider        mErrField;
       private BackgroundWorker     mWorker;
