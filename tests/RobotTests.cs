@@ -165,7 +165,8 @@ namespace RpaRobotSimulator.Tests
                 form.RpaServiceSimulator.StartSimulator(service);
                 mLog.WaitFor("AGAIN_RPASERVICEOPERATOR -- Registration Succeeded", 2);
 
-                // One heartbeat every two seconds, not two.
+                // One heartbeat every two seconds, not two. The wait keeps pumping the form's
+                // messages, which the heartbeat's grid updates are invoked through.
                 int before = mLog.Count("AGAIN_RPASERVICEOPERATOR -- Sending heartbeat");
                 Ui.WaitUntil(() => false, 5);
                 Assert.InRange(mLog.Count("AGAIN_RPASERVICEOPERATOR -- Sending heartbeat") - before, 2, 3);
