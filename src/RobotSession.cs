@@ -618,7 +618,8 @@ namespace RpaRobotSimulator
             {
                 // Limits from the queue entry are copied only when min is strictly below max, and
                 // each only when positive. Otherwise the robot keeps its current limits, which
-                // stay in seconds.
+                // stay in seconds. A kept minimum above the copied maximum is lowered to it, so
+                // the limits never cross.
                 if (info.ProcessMinTime < info.ProcessMaxTime)
                 {
                     if (info.ProcessMinTime > 0)
@@ -629,6 +630,7 @@ namespace RpaRobotSimulator
                     {
                         robot.ProcessMaxTime = info.ProcessMaxTime;
                     }
+                    robot.ProcessMinTime = Math.Min(robot.ProcessMinTime, robot.ProcessMaxTime);
                 }
 
                 // A FailurePercent of zero or less from the queue entry leaves the robot's own

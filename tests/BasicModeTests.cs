@@ -129,8 +129,12 @@ namespace RpaRobotSimulator.Tests
             Assert.Empty(main.QueueManagementList);
         }
 
-        [Fact]
-        public void RobotsOfTheBasicModeWorkCasesWithTheCaseTypesProcessTimes()
+        // The robots' own limits are 5 to 15 s: a case type's maximum below them with no minimum
+        // lowers the minimum too.
+        [Theory]
+        [InlineData(1, 2)]
+        [InlineData(0, 3)]
+        public void RobotsOfTheBasicModeWorkCasesWithTheCaseTypesProcessTimes(int minimum, int maximum)
         {
             RobotSimulationBasicForm main = LoggedIn();
             main.RobotSimulator.MessageGenerated += mLog.Add;
@@ -140,8 +144,8 @@ namespace RpaRobotSimulator.Tests
                 Ui.Get<ComboBox>(form, "cmbWorkQueue").SelectedIndex = 1;
                 Ui.Get<CheckBox>(form, "checkCaseLoad").Checked = false;
                 Ui.Get<TextBox>(form, "txtCaseCount").Text = "1";
-                Ui.Get<TextBox>(form, "txtMinProcess").Text = "1";
-                Ui.Get<TextBox>(form, "txtMaxProcess").Text = "2";
+                Ui.Get<TextBox>(form, "txtMinProcess").Text = minimum.ToString();
+                Ui.Get<TextBox>(form, "txtMaxProcess").Text = maximum.ToString();
                 Ui.Get<TextBox>(form, "txtFailPercent").Text = "100";
                 Ui.Click(form, "btnStartCaseCreation_Click");
             }
@@ -152,7 +156,7 @@ namespace RpaRobotSimulator.Tests
             Ui.Click(main, "btnStartRobots_Click");
 
             string started = mLog.WaitFor("Started Case (ID: " + DISPUTE);
-            Assert.True(started.Contains("Time: 01s") || started.Contains("Time: 02s"), started);
+            Assert.InRange(int.Parse(started.Substring(started.IndexOf("Time: ") + 6, 2)), minimum, maximum);
             Assert.DoesNotContain("[Completed]", mLog.WaitFor("Close Case Succeeded"));
             Ui.Click(main, "btnStopRobots_Click");
             mLog.WaitFor("Robot Signoff Succeeded");
